@@ -5,7 +5,6 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic {
     using System.Xml.Serialization;
     using System.Windows.Forms;
     using System.Drawing;
-    using Resources.Localization;
     using Resources;
 
     #endregion

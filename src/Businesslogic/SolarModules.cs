@@ -181,8 +181,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                     // MM000001.TSM is kept in the temp folder while the destination is emptied. It
                     // is copied back over whatever the save wrote, but only if the save step is
                     // reached.
-                    string dbFile = Path.Combine(Destination, "MM000001.TSM");
-                    string dbBackup = Path.Combine(Path.GetTempPath(), "MM000001.TSM");
+                    string dbFile = System.IO.Path.Combine(Destination, "MM000001.TSM");
+                    string dbBackup = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MM000001.TSM");
                     // Clear out any backup left by an earlier run, so it cannot be copied over a
                     // destination that had no MM000001.TSM this time. File.Delete does not throw
                     // when the file is absent.
@@ -313,8 +313,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 AbortConversion = false;
                 try
                 {
-                    string dbFile = Path.Combine(Destination, "MM000001.TSM");
-                    string dbBackup = Path.Combine(Path.GetTempPath(), "MM000001.TSM");
+                    string dbFile = System.IO.Path.Combine(Destination, "MM000001.TSM");
+                    string dbBackup = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MM000001.TSM");
                     File.Delete(dbBackup);
                     if (File.Exists(dbFile))
                     {
