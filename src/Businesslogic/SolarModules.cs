@@ -141,7 +141,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                     // With no resolver, loading fetches no external resources such as DTDs.
                     file.XmlResolver = null;
                     file.Load(Instance.Path);
-                    XmlNode node = file.SelectSingleNode("/AMPROBEIndexFile");
+                    XmlNode node = file.SelectSingleNode("/MIRELIXIndexFile");
                     // Any failure here, such as a missing file, root or attribute, gives
                     // Strings.NA.
                     return node.Attributes["DBVersion"].Value;
@@ -156,7 +156,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 XmlDocument file = new XmlDocument();
                 file.XmlResolver = null;
                 file.Load(Instance.Path);
-                XmlNode node = file.SelectSingleNode("/AMPROBEIndexFile");
+                XmlNode node = file.SelectSingleNode("/MIRELIXIndexFile");
                 XmlAttribute att = file.CreateAttribute("DBVersion");
                 att.Value = value;
                 // Appending an attribute with the same name replaces the existing one. A missing

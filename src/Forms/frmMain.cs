@@ -54,5 +54,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         {
             Close();
         }
+
+        private void mnuVersionInfo_Click(object sender, EventArgs e)
+        {
+            new dlgVersionInfo().ShowDialog();
+        }
     }
 }
