@@ -60,6 +60,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
         public ctrStringItem()
         {
             InitializeComponent();
+            // Mono takes no row styles from the .resx; CountVisible sets the height of row 1.
+            tableLayoutPanelString.RowStyles.Add(new RowStyle());
+            tableLayoutPanelString.RowStyles.Add(new RowStyle(SizeType.Absolute, 28));
             pbIcon.Image = Resources.Images.String_Neu_48x48_48x48;
             Disposed += new EventHandler(ctrStringItem_Disposed);
             
