@@ -19,19 +19,31 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrint = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintCustomer = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintObject = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintInstallation = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintString = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuPrintMeasurement = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
             this.nodeText = new Aga.Controls.Tree.NodeControls.NodeTextBox();
+            this.splitContainer2 = new System.Windows.Forms.SplitContainer();
+            this.ctrChart1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrChart();
             this.menuStrip1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
+            this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
+            this.splitContainer2.Panel2.SuspendLayout();
+            this.splitContainer2.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuFile});
+            this.mnuFile,
+            this.mnuPrint});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -48,6 +60,47 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             resources.ApplyResources(this.mnuExit, "mnuExit");
             this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
             // 
+            // mnuPrint
+            // 
+            this.mnuPrint.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuPrintCustomer,
+            this.mnuPrintObject,
+            this.mnuPrintInstallation,
+            this.mnuPrintString,
+            this.mnuPrintMeasurement});
+            this.mnuPrint.Name = "mnuPrint";
+            resources.ApplyResources(this.mnuPrint, "mnuPrint");
+            // 
+            // mnuPrintCustomer
+            // 
+            this.mnuPrintCustomer.Name = "mnuPrintCustomer";
+            resources.ApplyResources(this.mnuPrintCustomer, "mnuPrintCustomer");
+            this.mnuPrintCustomer.Click += new System.EventHandler(this.mnuPrintCustomer_Click);
+            // 
+            // mnuPrintObject
+            // 
+            this.mnuPrintObject.Name = "mnuPrintObject";
+            resources.ApplyResources(this.mnuPrintObject, "mnuPrintObject");
+            this.mnuPrintObject.Click += new System.EventHandler(this.mnuPrintObject_Click);
+            // 
+            // mnuPrintInstallation
+            // 
+            this.mnuPrintInstallation.Name = "mnuPrintInstallation";
+            resources.ApplyResources(this.mnuPrintInstallation, "mnuPrintInstallation");
+            this.mnuPrintInstallation.Click += new System.EventHandler(this.mnuPrintInstallation_Click);
+            // 
+            // mnuPrintString
+            // 
+            this.mnuPrintString.Name = "mnuPrintString";
+            resources.ApplyResources(this.mnuPrintString, "mnuPrintString");
+            this.mnuPrintString.Click += new System.EventHandler(this.mnuPrintString_Click);
+            // 
+            // mnuPrintMeasurement
+            // 
+            this.mnuPrintMeasurement.Name = "mnuPrintMeasurement";
+            resources.ApplyResources(this.mnuPrintMeasurement, "mnuPrintMeasurement");
+            this.mnuPrintMeasurement.Click += new System.EventHandler(this.mnuPrintMeasurement_Click);
+            // 
             // splitContainer1
             // 
             resources.ApplyResources(this.splitContainer1, "splitContainer1");
@@ -57,12 +110,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // 
             this.splitContainer1.Panel1.Controls.Add(this.tvData);
             // 
+            // splitContainer1.Panel2
+            // 
+            this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
+            // 
             // tvData
             // 
             resources.ApplyResources(this.tvData, "tvData");
             this.tvData.Name = "tvData";
             this.tvData.NodeControls.Add(this.nodeIcon);
             this.tvData.NodeControls.Add(this.nodeText);
+            this.tvData.SelectionChanged += new System.EventHandler(this.tvData_SelectionChanged);
             // 
             // nodeIcon
             // 
@@ -71,6 +129,21 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // nodeText
             // 
             this.nodeText.DataPropertyName = "Text";
+            // 
+            // splitContainer2
+            // 
+            resources.ApplyResources(this.splitContainer2, "splitContainer2");
+            this.splitContainer2.Name = "splitContainer2";
+            // 
+            // splitContainer2.Panel2
+            // 
+            this.splitContainer2.Panel2.Controls.Add(this.ctrChart1);
+            // 
+            // ctrChart1
+            // 
+            resources.ApplyResources(this.ctrChart1, "ctrChart1");
+            this.ctrChart1.Item = null;
+            this.ctrChart1.Name = "ctrChart1";
             // 
             // frmMain
             // 
@@ -83,7 +156,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.splitContainer1.Panel1.ResumeLayout(false);
+            this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
+            this.splitContainer2.Panel2.ResumeLayout(false);
+            this.splitContainer2.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -95,5 +171,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private Aga.Controls.Tree.TreeViewAdv tvData;
         private Aga.Controls.Tree.NodeControls.NodeIcon nodeIcon;
         private Aga.Controls.Tree.NodeControls.NodeTextBox nodeText;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrint;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintCustomer;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintObject;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintInstallation;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintString;
+        private System.Windows.Forms.ToolStripMenuItem mnuPrintMeasurement;
+        private System.Windows.Forms.SplitContainer splitContainer2;
+        private Miritra.Zaltanex.TRI_KA_2.Components.ctrChart ctrChart1;
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 using Miritra.Zaltanex.TRI_KA_2.Properties;
 using Miritra.Zaltanex.TRI_KA_2.Resources;
 
@@ -53,6 +54,52 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void mnuExit_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void tvData_SelectionChanged(object sender, EventArgs e)
+        {
+            ctrChart1.Item = tvData.SelectedNode?.Tag as BaseItem;
+        }
+
+        /// <summary>
+        /// Shows the report of the given level of the selected item; a level that isn't there
+        /// gives the chart's message.
+        /// </summary>
+        private void PrintReport(ctrChart.ReportType rt)
+        {
+            try
+            {
+                ctrChart1.Print(rt);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Strings.MsgWarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void mnuPrintCustomer_Click(object sender, EventArgs e)
+        {
+            PrintReport(ctrChart.ReportType.rpCustomer);
+        }
+
+        private void mnuPrintObject_Click(object sender, EventArgs e)
+        {
+            PrintReport(ctrChart.ReportType.rpObject);
+        }
+
+        private void mnuPrintInstallation_Click(object sender, EventArgs e)
+        {
+            PrintReport(ctrChart.ReportType.rpInstallation);
+        }
+
+        private void mnuPrintString_Click(object sender, EventArgs e)
+        {
+            PrintReport(ctrChart.ReportType.rpString);
+        }
+
+        private void mnuPrintMeasurement_Click(object sender, EventArgs e)
+        {
+            PrintReport(ctrChart.ReportType.rpMeasurement);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Data;
 using Microsoft.Reporting.WinForms;
 using Miritra.Zaltanex.TRI_KA_2.Resources;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 using System.IO;
 using Miritra.Zaltanex.TRI_KA_2.Properties;
 

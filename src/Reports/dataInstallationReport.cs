@@ -2,6 +2,7 @@ using System;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 
 namespace Miritra.Zaltanex.TRI_KA_2.Reports
 {

@@ -4,6 +4,7 @@ using Microsoft.Reporting.WinForms;
 using RdlcHelper;
 
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 using Miritra.Zaltanex.TRI_KA_2.Resources; 
 
 namespace Miritra.Zaltanex.TRI_KA_2.Reports

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 using RdlcHelper;
 using Miritra.Zaltanex.TRI_KA_2.Properties;
 using Miritra.Zaltanex.TRI_KA_2.Resources;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
 using RdlcHelper;
 using RS = Miritra.Zaltanex.TRI_KA_2.Resources.Strings;
 
