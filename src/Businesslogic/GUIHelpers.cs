@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.ComponentModel;
 using System.IO;
+using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
 using Miritra.Zaltanex.TRI_KA_2.Resources;
@@ -71,6 +73,29 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             }
 
             return newBitmap;
+        }
+
+        /// <summary>
+        /// Makes the data bindings of control and its children stop writing to their data source
+        /// once they are removed. Mono keeps a binding removed by DataBindings.Clear() attached to
+        /// its control, so a panel given another item would go on writing into the previous one.
+        /// </summary>
+        public static void DetachRemovedBindings(Control control)
+        {
+            control.DataBindings.CollectionChanging += (sender, e) =>
+            {
+                if (e.Action != CollectionChangeAction.Add)
+                {
+                    foreach (Binding binding in control.DataBindings)
+                    {
+                        binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                    }
+                }
+            };
+            foreach (Control child in control.Controls)
+            {
+                DetachRemovedBindings(child);
+            }
         }
 
         /// <summary>

@@ -355,7 +355,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
 
             if (sItem.Module.VoltageSTCIdeal != null)
             {
-              // The ideal module curve is always sampled at 100 points, indices 0 to 99.
+              // The ideal module curve is always sampled at 100 points, indices 0 to 99. A
+              // Shown change above has already rebuilt the chart, ideal points included, so
+              // they are cleared before they are added.
+              chartMain.Series["serIdealSTC"].Points.Clear();
+              chartMain.Series["serIdealPUISTC"].Points.Clear();
               for (int i = 0; i < 100; i++)
               {
                 chartMain.Series["serIdealSTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.CurrentSTCIdeal(i));
@@ -397,6 +401,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             PUISTCSerie.Enabled = PUISTCSerie.Shown = sItem.ShowSTC && mItem != null && mItem.ShowSTC;
             if (sItem.Module.VoltageSTCIdeal != null)
             {
+              chartMain.Series["serIdealSTC"].Points.Clear();
+              chartMain.Series["serIdealPUISTC"].Points.Clear();
               for (int i = 0; i < 100; i++)
               {
                 chartMain.Series["serIdealSTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.CurrentSTCIdeal(i));

@@ -21,6 +21,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuVersionInfo = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuEdit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuRename = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrint = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintCustomer = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintObject = new System.Windows.Forms.ToolStripMenuItem();
@@ -33,10 +37,15 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.nodeText = new Aga.Controls.Tree.NodeControls.NodeTextBox();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.ctrChart1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrChart();
+            this.ctrRootItem1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrRootItem();
+            this.ctrInstallationItem1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrInstallationItem();
+            this.ctrStringItem1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrStringItem();
+            this.ctrMeasurmentItem1 = new Miritra.Zaltanex.TRI_KA_2.Components.ctrMeasurmentItem();
             this.menuStrip1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
+            this.splitContainer2.Panel1.SuspendLayout();
             this.splitContainer2.Panel2.SuspendLayout();
             this.splitContainer2.SuspendLayout();
             this.SuspendLayout();
@@ -45,6 +54,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuFile,
+            this.mnuEdit,
             this.mnuPrint,
             this.mnuHelp});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
@@ -75,6 +85,33 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuVersionInfo.Name = "mnuVersionInfo";
             resources.ApplyResources(this.mnuVersionInfo, "mnuVersionInfo");
             this.mnuVersionInfo.Click += new System.EventHandler(this.mnuVersionInfo_Click);
+            // 
+            // mnuEdit
+            // 
+            this.mnuEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuNew,
+            this.mnuRename,
+            this.mnuDelete});
+            this.mnuEdit.Name = "mnuEdit";
+            resources.ApplyResources(this.mnuEdit, "mnuEdit");
+            // 
+            // mnuNew
+            // 
+            this.mnuNew.Name = "mnuNew";
+            resources.ApplyResources(this.mnuNew, "mnuNew");
+            this.mnuNew.Click += new System.EventHandler(this.mnuNew_Click);
+            // 
+            // mnuRename
+            // 
+            this.mnuRename.Name = "mnuRename";
+            resources.ApplyResources(this.mnuRename, "mnuRename");
+            this.mnuRename.Click += new System.EventHandler(this.mnuRename_Click);
+            // 
+            // mnuDelete
+            // 
+            this.mnuDelete.Name = "mnuDelete";
+            resources.ApplyResources(this.mnuDelete, "mnuDelete");
+            this.mnuDelete.Click += new System.EventHandler(this.mnuDelete_Click);
             // 
             // mnuPrint
             // 
@@ -137,6 +174,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.tvData.NodeControls.Add(this.nodeIcon);
             this.tvData.NodeControls.Add(this.nodeText);
             this.tvData.SelectionChanged += new System.EventHandler(this.tvData_SelectionChanged);
+            this.tvData.AllowDrop = true;
+            this.tvData.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.tvData_ItemDrag);
+            this.tvData.DragOver += new System.Windows.Forms.DragEventHandler(this.tvData_DragOver);
+            this.tvData.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvData_DragDrop);
+            this.tvData.NodeMouseDoubleClick += new System.EventHandler<Aga.Controls.Tree.TreeNodeAdvMouseEventArgs>(this.tvData_NodeMouseDoubleClick);
             // 
             // nodeIcon
             // 
@@ -145,11 +187,21 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // nodeText
             // 
             this.nodeText.DataPropertyName = "Text";
+            this.nodeText.EditEnabled = true;
+            this.nodeText.IsEditEnabledValueNeeded += new System.EventHandler<Aga.Controls.Tree.NodeControls.NodeControlValueEventArgs>(this.nodeText_IsEditEnabledValueNeeded);
+            this.nodeText.LabelChanged += new System.EventHandler<Aga.Controls.Tree.NodeControls.LabelEventArgs>(this.nodeText_LabelChanged);
             // 
             // splitContainer2
             // 
             resources.ApplyResources(this.splitContainer2, "splitContainer2");
             this.splitContainer2.Name = "splitContainer2";
+            // 
+            // splitContainer2.Panel1
+            // 
+            this.splitContainer2.Panel1.Controls.Add(this.ctrRootItem1);
+            this.splitContainer2.Panel1.Controls.Add(this.ctrInstallationItem1);
+            this.splitContainer2.Panel1.Controls.Add(this.ctrStringItem1);
+            this.splitContainer2.Panel1.Controls.Add(this.ctrMeasurmentItem1);
             // 
             // splitContainer2.Panel2
             // 
@@ -160,6 +212,27 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             resources.ApplyResources(this.ctrChart1, "ctrChart1");
             this.ctrChart1.Item = null;
             this.ctrChart1.Name = "ctrChart1";
+            // 
+            // ctrRootItem1
+            // 
+            resources.ApplyResources(this.ctrRootItem1, "ctrRootItem1");
+            this.ctrRootItem1.Name = "ctrRootItem1";
+            // 
+            // ctrInstallationItem1
+            // 
+            resources.ApplyResources(this.ctrInstallationItem1, "ctrInstallationItem1");
+            this.ctrInstallationItem1.Name = "ctrInstallationItem1";
+            // 
+            // ctrStringItem1
+            // 
+            resources.ApplyResources(this.ctrStringItem1, "ctrStringItem1");
+            this.ctrStringItem1.Name = "ctrStringItem1";
+            // 
+            // ctrMeasurmentItem1
+            // 
+            resources.ApplyResources(this.ctrMeasurmentItem1, "ctrMeasurmentItem1");
+            this.ctrMeasurmentItem1.EditEnabled = true;
+            this.ctrMeasurmentItem1.Name = "ctrMeasurmentItem1";
             // 
             // frmMain
             // 
@@ -174,6 +247,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
+            this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel2.ResumeLayout(false);
             this.splitContainer2.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -197,5 +271,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuPrintMeasurement;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private Miritra.Zaltanex.TRI_KA_2.Components.ctrChart ctrChart1;
+        private System.Windows.Forms.ToolStripMenuItem mnuEdit;
+        private System.Windows.Forms.ToolStripMenuItem mnuNew;
+        private System.Windows.Forms.ToolStripMenuItem mnuRename;
+        private System.Windows.Forms.ToolStripMenuItem mnuDelete;
+        private Miritra.Zaltanex.TRI_KA_2.Components.ctrRootItem ctrRootItem1;
+        private Miritra.Zaltanex.TRI_KA_2.Components.ctrInstallationItem ctrInstallationItem1;
+        private Miritra.Zaltanex.TRI_KA_2.Components.ctrStringItem ctrStringItem1;
+        private Miritra.Zaltanex.TRI_KA_2.Components.ctrMeasurmentItem ctrMeasurmentItem1;
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
+using Aga.Controls.Tree;
+using Aga.Controls.Tree.NodeControls;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
 using Miritra.Zaltanex.TRI_KA_2.Components;
 using Miritra.Zaltanex.TRI_KA_2.Properties;
@@ -14,7 +16,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
     /// </summary>
     partial class frmMain : Form
     {
-        private readonly TRIKAFileModel model = new TRIKAFileModel();
+        internal readonly TRIKAFileModel model = new TRIKAFileModel();
 
         /// <summary>
         /// Folder of the program's own files in the user's application data
@@ -24,6 +26,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         public frmMain(string dataDir)
         {
             InitializeComponent();
+            GUIHelpers.DetachRemovedBindings(this);
 
             // The module database is copied from the program folder on the first start, so
             // custom modules and updates have a writable place.
@@ -61,9 +64,136 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             new dlgVersionInfo().ShowDialog();
         }
 
+        private BaseItem SelectedItem => tvData.SelectedNode?.Tag as BaseItem;
+
+        /// <summary>
+        /// Item whose panel is shown; its edits are saved when another item is selected or the
+        /// window closes.
+        /// </summary>
+        private BaseItem shownItem;
+
         private void tvData_SelectionChanged(object sender, EventArgs e)
         {
-            ctrChart1.Item = tvData.SelectedNode?.Tag as BaseItem;
+            SaveShownItem();
+            shownItem = SelectedItem;
+            ctrChart1.Item = shownItem;
+            ctrRootItem1.Visible = shownItem is RootItem;
+            ctrInstallationItem1.Visible = shownItem is InstallationItem;
+            ctrStringItem1.Visible = shownItem is StringItem;
+            ctrMeasurmentItem1.Visible = shownItem is MeasurementItem;
+            if (shownItem is RootItem)
+                ctrRootItem1.Item = (RootItem)shownItem;
+            if (shownItem is InstallationItem)
+                ctrInstallationItem1.Item = (InstallationItem)shownItem;
+            if (shownItem is StringItem)
+                ctrStringItem1.Item = (StringItem)shownItem;
+            if (shownItem is MeasurementItem)
+                ctrMeasurmentItem1.Item = (MeasurementItem)shownItem;
+        }
+
+        internal void SaveShownItem()
+        {
+            if (shownItem is StringItem)
+                ctrStringItem1.AskSaveChanges();
+            if (shownItem != null && shownItem.Parent != null && shownItem.EditState != BaseItem.ItemEditState.notSet)
+                shownItem.SaveToFile();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            SaveShownItem();
+            base.OnFormClosing(e);
+        }
+
+        internal void SelectItem(BaseItem item)
+        {
+            tvData.SelectedNode = tvData.FindNode(model.GetPath(item));
+        }
+
+        /// <summary>
+        /// A new child of the selected item, saved at once and selected for renaming
+        /// </summary>
+        internal void mnuNew_Click(object sender, EventArgs e)
+        {
+            BaseItem item = SelectedItem == null ? null : TRIKAFileModel.AddNewChildItem(SelectedItem);
+            if (item != null)
+            {
+                item.SaveToFile();
+                SelectItem(item);
+                nodeText.BeginEdit();
+            }
+        }
+
+        private void mnuRename_Click(object sender, EventArgs e)
+        {
+            nodeText.BeginEdit();
+        }
+
+        /// <summary>
+        /// The root (level 1) keeps the name of the data location.
+        /// </summary>
+        private void nodeText_IsEditEnabledValueNeeded(object sender, NodeControlValueEventArgs e)
+        {
+            if (e.Node.Level <= 1)
+                e.Value = false;
+        }
+
+        private void nodeText_LabelChanged(object sender, LabelEventArgs e)
+        {
+            SelectedItem?.SaveToFile();
+        }
+
+        internal void mnuDelete_Click(object sender, EventArgs e)
+        {
+            BaseItem item = SelectedItem;
+            if (item == null || item is RootItem || MessageBox.Show(string.Format(Strings.MsgConfDeleteItem, 1), Strings.MsgConfDeleteItemCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            BaseItem parent = item.Parent;
+            shownItem = null;
+            TRIKAFileModel.RemoveItem(item);
+            parent.SaveToFile();
+            SelectItem(parent);
+        }
+
+        private void tvData_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            tvData.DoDragDropSelectedNodes(DragDropEffects.Move);
+        }
+
+        /// <summary>
+        /// The item dragged onto a node that takes it as a child, or null
+        /// </summary>
+        private BaseItem DropTarget(DragEventArgs e, out BaseItem item)
+        {
+            TreeNodeAdv[] nodes = e.Data.GetData(typeof(TreeNodeAdv[])) as TreeNodeAdv[];
+            item = nodes != null && nodes.Length == 1 ? nodes[0].Tag as BaseItem : null;
+            BaseItem target = tvData.DropPosition.Node?.Tag as BaseItem;
+            if (item == null || target == null || tvData.DropPosition.Position != NodePosition.Inside || target == item.Parent)
+                return null;
+            return target.CreateChild()?.GetType() == item.GetType() ? target : null;
+        }
+
+        private void tvData_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effect = DropTarget(e, out BaseItem item) != null ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        private void tvData_DragDrop(object sender, DragEventArgs e)
+        {
+            BaseItem target = DropTarget(e, out BaseItem item);
+            if (target != null)
+            {
+                SaveShownItem();
+                shownItem = null;
+                TRIKAFileModel.MoveItem(item, target);
+                SelectItem(item);
+            }
+        }
+
+        private void tvData_NodeMouseDoubleClick(object sender, TreeNodeAdvMouseEventArgs e)
+        {
+            if (e.Node.Tag is MeasurementItem)
+                new dlgMeasurementItem { Item = (MeasurementItem)e.Node.Tag }.ShowDialog();
         }
 
         /// <summary>

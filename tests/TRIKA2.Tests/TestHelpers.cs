@@ -31,10 +31,10 @@ namespace TRIKA2.Tests
     internal static class TestHelpers
     {
         /// <summary>
-        /// Runs action and closes every modal window (message box) that opens meanwhile; gives
-        /// how many were closed.
+        /// Runs action and closes every modal window (message box) that opens meanwhile, with the
+        /// answer given; gives how many were closed.
         /// </summary>
-        public static int CloseDialogs(Action action)
+        public static int CloseDialogs(Action action, DialogResult answer = DialogResult.Cancel)
         {
             int closed = 0;
             using (Timer timer = new Timer { Interval = 100 })
@@ -44,7 +44,7 @@ namespace TRIKA2.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         closed++;
-                        f.Close();
+                        f.DialogResult = answer;
                     }
                 };
                 timer.Start();

@@ -124,6 +124,8 @@ namespace TRIKA2.Tests
                     File.WriteAllText(Path.Combine(fwDir, "1.0.SFW"), "alt");
                     File.WriteAllText(Path.Combine(dir.Path, "update.xml"), "<updates><update type=\"TRIKA2FW\" version=\"1.1\" url=\"TRIKAFW.zip\" infourl=\"fw.txt\" /></updates>");
                     Settings.Default.UpdateURL = new Uri(Path.Combine(dir.Path, "update.xml")).AbsoluteUri;
+                    // a new start: the instance other tests made is dropped
+                    typeof(Updater).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                     UpdateItem fw = Updater.Instance.Items[(int)SWType.TRIKA2FW];
                     string zip = Path.Combine(dir.Path, "TRIKAFW.zip");
                     Assert.Equal(("1.0", true, new Uri(zip).AbsoluteUri), (fw.OldVersion, fw.New, fw.URL));

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Components;
+using Miritra.Zaltanex.TRI_KA_2.Forms;
+using Xunit;
+
+namespace TRIKA2.Tests
+{
+    /// <summary>
+    /// Editing in the main window: panels and tree operations, with the files they write.
+    /// </summary>
+    [Collection("AppData")]
+    public class EditTests : IDisposable
+    {
+        private readonly TempDir dir = new TempDir();
+        private readonly frmMain form;
+
+        public EditTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir.Path);
+            ReportTests.Measurement(Path.Combine(dir.Path, "Data"), ReportTests.Module());
+            form = new frmMain(Path.Combine(dir.Path, "Data"));
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            dir.Dispose();
+        }
+
+        private BaseItem Item(params int[] path)
+        {
+            return path.Aggregate(form.model.Root.Nodes[0], (item, i) => item.Nodes[i]);
+        }
+
+        private BaseItem Reloaded(params int[] path)
+        {
+            return path.Aggregate(TestHelpers.LoadModel(form.model.BaseDir).Root.Nodes[0], (item, i) => item.Nodes[i]);
+        }
+
+        [Fact]
+        public void NewItemIsSavedAtOnceAndAPanelEditIsSavedWhenAnotherItemIsSelected()
+        {
+            form.SelectItem(Item(0));
+            form.mnuNew_Click(null, null);
+            BaseItem added = Item(0, 1);
+            Assert.Equal("neuer Messpunkt 2", Reloaded(0, 1).Text);
+
+            added.Text = "Scheune";
+            ((StringItem)Item(0, 0, 0, 0)).ModuleCount = 12;
+            form.SelectItem(Item(0, 0, 0, 0));
+            form.SelectItem(Item(0));
+
+            Assert.Equal("Scheune", Reloaded(0, 1).Text);
+            Assert.Equal(12, ((StringItem)Reloaded(0, 0, 0, 0)).ModuleCount);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, 0)]
+        [InlineData(DialogResult.No, 1)]
+        public void DeleteAsksAndRemovesTheItemWithItsFolder(DialogResult answer, int left)
+        {
+            string objectDir = Item(0, 0).Dir;
+            form.SelectItem(Item(0, 0));
+
+            Assert.Equal(1, TestHelpers.CloseDialogs(() => form.mnuDelete_Click(null, null), answer));
+
+            Assert.Equal(left, Reloaded(0).Nodes.Count);
+            Assert.Equal(left == 1, Directory.Exists(objectDir));
+        }
+
+        [Fact]
+        public void MovedMeasurementIsFileAndIndexEntryOfItsNewString()
+        {
+            BaseItem installation = Item(0, 0, 0);
+            StringItem second = (StringItem)TRIKAFileModel.AddNewChildItem(installation);
+            second.SaveToFile();
+            MeasurementItem measurement = (MeasurementItem)Item(0, 0, 0, 0, 0);
+            string oldPath = measurement.Path;
+
+            TRIKAFileModel.MoveItem(measurement, second);
+
+            Assert.False(File.Exists(oldPath));
+            Assert.Empty(Reloaded(0, 0, 0, 0).Nodes);
+            MeasurementItem moved = (MeasurementItem)Reloaded(0, 0, 0, 1, 0);
+            Assert.Equal(("Messung 1", 41, 350.0), (moved.Text, moved.RawData.Count, moved.Uoc));
+        }
+
+        [Theory]
+        [InlineData("notSet", "Changed", "Changed")]
+        [InlineData("Added", "Changed", "Added")]
+        [InlineData("Removed", "notSet", "notSet")]
+        public void EditStateLeavesNotSetOnlyToGoBackToIt(string from, string to, string result)
+        {
+            ObjectItem item = new ObjectItem { EditState = (BaseItem.ItemEditState)Enum.Parse(typeof(BaseItem.ItemEditState), from) };
+
+            item.EditState = (BaseItem.ItemEditState)Enum.Parse(typeof(BaseItem.ItemEditState), to);
+
+            Assert.Equal(result, item.EditState.ToString());
+        }
+
+        [Fact]
+        public void MeasurementPanelShowsTheValuesConvertedToStc()
+        {
+            SolarModule module = ReportTests.Module();
+            module.TK_Uoc = -3.2;
+            module.TK_Isc = 0.5;
+            MeasurementItem measurement = ReportTests.Measurement(Path.Combine(dir.Path, "Other"), module);
+            measurement.Isc = 8.5;
+            measurement.Uoc = 360;
+            measurement.IrradiationM = 900;
+            measurement.Temperature = 45;
+
+            // Isc·(1 + α(25 − T))·1000/G and Uoc·(1 + 0.06·ln(1000/G) + β(25 − T)), α and β from the module
+            Assert.Equal(9.35, measurement.Isc_STC, 2);
+            Assert.Equal(385.316, measurement.Uoc_STC, 3);
+            using (ctrMeasurmentItem panel = new ctrMeasurmentItem { Item = measurement })
+            {
+                Assert.Equal(("9.35 A", "385 V"), (panel.Controls.Find("lblIscSTC", true)[0].Text, panel.Controls.Find("lblUocSTC", true)[0].Text));
+            }
+        }
+    }
+}
