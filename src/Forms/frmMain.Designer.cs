@@ -19,6 +19,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExtras = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuObjectConfigurator = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
@@ -47,6 +49,20 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuExit.Name = "mnuExit";
             resources.ApplyResources(this.mnuExit, "mnuExit");
             this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+            // 
+            // mnuExtras
+            // 
+            this.menuStrip1.Items.Add(this.mnuExtras);
+            this.mnuExtras.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuObjectConfigurator});
+            this.mnuExtras.Name = "mnuExtras";
+            resources.ApplyResources(this.mnuExtras, "mnuExtras");
+            // 
+            // mnuObjectConfigurator
+            // 
+            this.mnuObjectConfigurator.Name = "mnuObjectConfigurator";
+            resources.ApplyResources(this.mnuObjectConfigurator, "mnuObjectConfigurator");
+            this.mnuObjectConfigurator.Click += new System.EventHandler(this.mnuObjectConfigurator_Click);
             // 
             // splitContainer1
             // 
@@ -91,6 +107,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuFile;
         private System.Windows.Forms.ToolStripMenuItem mnuExit;
+        private System.Windows.Forms.ToolStripMenuItem mnuExtras;
+        private System.Windows.Forms.ToolStripMenuItem mnuObjectConfigurator;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private Aga.Controls.Tree.TreeViewAdv tvData;
         private Aga.Controls.Tree.NodeControls.NodeIcon nodeIcon;

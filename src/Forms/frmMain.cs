@@ -54,5 +54,22 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         {
             Close();
         }
+
+        /// <summary>
+        /// The configurator adds below the selected item (a string or measurement: below its
+        /// installation) and saves what it adds; the tree follows the model's events.
+        /// </summary>
+        private void mnuObjectConfigurator_Click(object sender, EventArgs e)
+        {
+            BaseItem item = tvData.SelectedNode?.Tag as BaseItem ?? model.Root.Nodes[0];
+            while (item is StringItem || item is MeasurementItem)
+            {
+                item = item.Parent;
+            }
+            using (wzdObjectConfigurator wzd = new wzdObjectConfigurator { Item = item, FileModel = model })
+            {
+                wzd.ShowDialog(this);
+            }
+        }
     }
 }

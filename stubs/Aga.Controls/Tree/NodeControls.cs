@@ -16,10 +16,16 @@ namespace Aga.Controls.Tree.NodeControls
 
         public int LeftMargin { get; set; }
 
-        /// <summary>Kept for the callers; never raised (only the number column uses it).</summary>
-#pragma warning disable CS0067
+        /// <summary>Asked by the number column (NodeNumericUpDown) before it shows a node's value.</summary>
         public event EventHandler<NodeControlValueEventArgs> IsVisibleValueNeeded;
-#pragma warning restore CS0067
+
+        /// <summary>True, unless an IsVisibleValueNeeded handler sets Value to false.</summary>
+        internal bool IsVisible(TreeNodeAdv node)
+        {
+            var args = new NodeControlValueEventArgs(node) { Value = true };
+            IsVisibleValueNeeded?.Invoke(this, args);
+            return args.Value is bool b && b;
+        }
     }
 
     /// <summary>A control bound to the item property named by DataPropertyName.</summary>
@@ -107,7 +113,7 @@ namespace Aga.Controls.Tree.NodeControls
         }
     }
 
-    /// <summary>Kept for the callers; not shown.</summary>
+    /// <summary>Its value is shown at the right edge of each row; it is edited outside the tree.</summary>
     public class NodeNumericUpDown : EditableControl
     {
         public decimal Increment { get; set; } = 1;

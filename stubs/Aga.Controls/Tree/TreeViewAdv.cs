@@ -64,6 +64,7 @@ namespace Aga.Controls.Tree
             view.BeforeLabelEdit += (s, e) => e.CancelEdit = TextControl?.CanEdit(Wrap(e.Node)) != true;
             view.AfterLabelEdit += OnAfterLabelEdit;
             view.AfterCheck += OnAfterCheck;
+            view.DrawNode += OnDrawNode;
         }
 
         public event ItemDragEventHandler ItemDrag;
@@ -268,6 +269,7 @@ namespace Aga.Controls.Tree
             images.ImageSize = new Size(IconSize * Math.Max(1, icons), IconSize);
             view.ImageList = icons > 0 ? images : null;
             view.CheckBoxes = NodeControls.OfType<NodeCheckBox>().Any();
+            view.DrawMode = NodeControls.OfType<NodeNumericUpDown>().Any() ? TreeViewDrawMode.OwnerDrawText : TreeViewDrawMode.Normal;
             if (model != null)
             {
                 FullSync();
@@ -642,6 +644,28 @@ namespace Aga.Controls.Tree
             if (editable)
             {
                 check.OnCheckStateChanged(new TreePathEventArgs(node.Path));
+            }
+        }
+
+        /// <summary>
+        /// Owner drawn with a NodeNumericUpDown: the text as usual (Mono leaves a selected one
+        /// undrawn), and the control's value, read at each paint, at the right edge of the row.
+        /// </summary>
+        private void OnDrawNode(object sender, DrawTreeNodeEventArgs e)
+        {
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            if (selected)
+            {
+                e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
+            }
+            Color color = selected ? SystemColors.HighlightText : e.Node.ForeColor.IsEmpty ? view.ForeColor : e.Node.ForeColor;
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? view.Font, e.Bounds.Location, color);
+            TreeNodeAdv node = Wrap(e.Node);
+            NodeNumericUpDown number = NodeControls.OfType<NodeNumericUpDown>().First();
+            if (node != null && number.IsVisible(node))
+            {
+                var column = new Rectangle(0, e.Bounds.Top, view.ClientSize.Width - 8, e.Bounds.Height);
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(number.GetValue(node)), view.Font, column, view.ForeColor, TextFormatFlags.Right);
             }
         }
 
