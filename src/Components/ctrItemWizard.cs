@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
 
@@ -25,6 +26,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
                 this.item = value;
                 if (this.item != null)
                 {
+                    // Mono leaves removed bindings on the controls' events, where they would go on
+                    // writing into the item shown before, so they are stopped first.
+                    foreach (Binding binding in this.edtCaption.DataBindings.Cast<Binding>().Concat(this.edtCount.DataBindings.Cast<Binding>()))
+                    {
+                        binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                    }
+
                     // Old bindings are cleared first, since adding a second binding to the same
                     // property throws.
                     this.edtCaption.DataBindings.Clear();

@@ -196,9 +196,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         private void wzdObjectConfigurator_FormClosed(object sender, FormClosedEventArgs e)
         {
-            bckgWorker = new BackgroundWorker();
-            bckgWorker.DoWork += new DoWorkEventHandler(CleanTemp);
-            bckgWorker.RunWorkerAsync();
+            // A worker of its own: Mono closes the form before btnCancel_Click runs, which must
+            // still find the apply worker (or none) in bckgWorker.
+            BackgroundWorker cleaner = new BackgroundWorker();
+            cleaner.DoWork += new DoWorkEventHandler(CleanTemp);
+            cleaner.RunWorkerAsync();
         }
 
         private void CleanTemp(object sender, DoWorkEventArgs e)
@@ -672,6 +674,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         private void ApplyCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // DialogResult rather than Close(): Mono's Close validates every control of the form,
+            // those of hidden pages too, and leaves the form open if one fails.
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
@@ -680,12 +684,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             {
                 this.lblApplyItem.Text = Strings.MsgCancel;
                 this.UseWaitCursor = false;
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
             }
             else
             {
                 this.UseWaitCursor = false;
-                this.Close();
+                this.DialogResult = DialogResult.OK;
             }
         }
 

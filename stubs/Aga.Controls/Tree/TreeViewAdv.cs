@@ -65,6 +65,8 @@ namespace Aga.Controls.Tree
             view.AfterLabelEdit += OnAfterLabelEdit;
             view.AfterCheck += OnAfterCheck;
             view.DrawNode += OnDrawNode;
+            // The number sits at the right edge, which Mono does not repaint on its own.
+            view.SizeChanged += (s, e) => view.Invalidate();
         }
 
         public event ItemDragEventHandler ItemDrag;
@@ -464,8 +466,9 @@ namespace Aga.Controls.Tree
                 }
                 if (fresh || deep)
                 {
-                    UpdateValues(node);
+                    // Subtree first: DrawText handlers may look up nodes below this one.
                     Sync(node, new TreePath(path.FullPath.Concat(new[] { item }).ToArray()), deep);
+                    UpdateValues(node);
                 }
             }
         }
