@@ -31,6 +31,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintInstallation = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintString = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintMeasurement = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExtras = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuObjectConfigurator = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
@@ -56,6 +58,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuFile,
             this.mnuEdit,
             this.mnuPrint,
+            this.mnuExtras,
             this.mnuHelp});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
@@ -153,6 +156,18 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintMeasurement.Name = "mnuPrintMeasurement";
             resources.ApplyResources(this.mnuPrintMeasurement, "mnuPrintMeasurement");
             this.mnuPrintMeasurement.Click += new System.EventHandler(this.mnuPrintMeasurement_Click);
+            // mnuExtras
+            // 
+            this.mnuExtras.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuObjectConfigurator});
+            this.mnuExtras.Name = "mnuExtras";
+            resources.ApplyResources(this.mnuExtras, "mnuExtras");
+            // 
+            // mnuObjectConfigurator
+            // 
+            this.mnuObjectConfigurator.Name = "mnuObjectConfigurator";
+            resources.ApplyResources(this.mnuObjectConfigurator, "mnuObjectConfigurator");
+            this.mnuObjectConfigurator.Click += new System.EventHandler(this.mnuObjectConfigurator_Click);
             // 
             // splitContainer1
             // 
@@ -259,6 +274,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuExit;
         private System.Windows.Forms.ToolStripMenuItem mnuHelp;
         private System.Windows.Forms.ToolStripMenuItem mnuVersionInfo;
+        private System.Windows.Forms.ToolStripMenuItem mnuExtras;
+        private System.Windows.Forms.ToolStripMenuItem mnuObjectConfigurator;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private Aga.Controls.Tree.TreeViewAdv tvData;
         private Aga.Controls.Tree.NodeControls.NodeIcon nodeIcon;
