@@ -99,6 +99,16 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 shownItem.SaveToFile();
         }
 
+        /// <summary>
+        /// Mono validates every control when the window closes, those of hidden panels too (the
+        /// module name of a string panel not in edit mode fails then); the panels' edits are
+        /// written to their items as they are typed, so there is nothing to validate.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return true;
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             SaveShownItem();
