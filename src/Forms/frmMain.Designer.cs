@@ -19,6 +19,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExport = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuImport = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuVersionInfo = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrint = new System.Windows.Forms.ToolStripMenuItem();
@@ -62,6 +64,20 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuExit.Name = "mnuExit";
             resources.ApplyResources(this.mnuExit, "mnuExit");
             this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+            // 
+            // mnuExport
+            // 
+            this.mnuFile.DropDownItems.Insert(this.mnuFile.DropDownItems.IndexOf(this.mnuExit), this.mnuExport);
+            this.mnuExport.Name = "mnuExport";
+            resources.ApplyResources(this.mnuExport, "mnuExport");
+            this.mnuExport.Click += new System.EventHandler(this.mnuExport_Click);
+            // 
+            // mnuImport
+            // 
+            this.mnuFile.DropDownItems.Insert(this.mnuFile.DropDownItems.IndexOf(this.mnuExit), this.mnuImport);
+            this.mnuImport.Name = "mnuImport";
+            resources.ApplyResources(this.mnuImport, "mnuImport");
+            this.mnuImport.Click += new System.EventHandler(this.mnuImport_Click);
             // 
             // mnuHelp
             // 
@@ -183,6 +199,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuFile;
         private System.Windows.Forms.ToolStripMenuItem mnuExit;
+        private System.Windows.Forms.ToolStripMenuItem mnuExport;
+        private System.Windows.Forms.ToolStripMenuItem mnuImport;
         private System.Windows.Forms.ToolStripMenuItem mnuHelp;
         private System.Windows.Forms.ToolStripMenuItem mnuVersionInfo;
         private System.Windows.Forms.SplitContainer splitContainer1;

@@ -56,6 +56,25 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             Close();
         }
 
+        private void mnuExport_Click(object sender, EventArgs e)
+        {
+            using (wzdExport wzd = new wzdExport { FileModel = model })
+            {
+                wzd.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The import applies its items to the model; the tree follows the model's events.
+        /// </summary>
+        private void mnuImport_Click(object sender, EventArgs e)
+        {
+            using (wzdImport wzd = new wzdImport { FileModel = model })
+            {
+                wzd.ShowDialog(this);
+            }
+        }
+
         private void mnuVersionInfo_Click(object sender, EventArgs e)
         {
             new dlgVersionInfo().ShowDialog();

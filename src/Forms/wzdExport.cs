@@ -552,6 +552,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         internal TRIKAFileModel FileModel { get; set; }
 
+        /// <summary>
+        /// Password of the exported archive; wzdImport reads the archive with the same one.
+        /// </summary>
+        internal const string ArchivePassword = "<EXPORT_ARCHIVE_PASSWORD>";
+
         #endregion Properties
 
         #region Eventhandler
@@ -605,8 +610,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Deletes the temp folder on a worker thread, so closing does not wait for the
-            // recursive delete.
+            // recursive delete. Mono closes the form before the Cancel button's handler runs, which
+            // then calls CancelAsync on this worker, so it must allow cancellation.
             bckgWorker = new BackgroundWorker();
+            bckgWorker.WorkerSupportsCancellation = true;
             bckgWorker.DoWork += new DoWorkEventHandler(CleanTemp);
             bckgWorker.RunWorkerAsync();
         }
@@ -868,7 +875,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // closed.
             if (tvFile.SelectedNode != null && tvFile.SelectedNode.Tag is MeasurementItem)
             {
-                dlgMeasurementItemDebug itemDebug = new dlgMeasurementItemDebug();
+                dlgMeasurementItem itemDebug = new dlgMeasurementItem();
 
                 itemDebug.Item = tvFile.SelectedNode.Tag as MeasurementItem;
                 itemDebug.ShowDialog();
@@ -997,7 +1004,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             worker.ReportProgress(3, Resources.Strings.ActionExporting);
             using (ZipFile zip = new ZipFile())
             {
-                zip.Password = "<EXPORT_ARCHIVE_PASSWORD>";
+                zip.Password = ArchivePassword;
                 // Entries are encrypted with WinZip AES-256 under the password set above.
                 zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 zip.SaveProgress += new EventHandler<SaveProgressEventArgs>(zip_SaveProgress);

@@ -63,7 +63,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Temp folders are removed on a worker so closing the form does not wait for the disk.
+            // Mono closes the form before btnCancel_Click runs, which then calls CancelAsync on
+            // this worker, so it must allow cancellation.
             this.bckgWorker = new BackgroundWorker();
+            this.bckgWorker.WorkerSupportsCancellation = true;
             this.bckgWorker.DoWork += new DoWorkEventHandler(this.CleanTemp);
             this.bckgWorker.RunWorkerAsync();
         }
@@ -210,9 +213,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         {
             try
             {
-                // Only .sxf archives are accepted. Any other extension goes to the same error
-                // message as a failed read.
-                if (Path.GetExtension(edtLocation.Text).Equals(".sxf", StringComparison.OrdinalIgnoreCase) == true)
+                // .txf archives (as wzdExport writes them) and .tri files are accepted. Any other
+                // extension goes to the same error message as a failed read.
+                if (Path.GetExtension(edtLocation.Text).Equals(".txf", StringComparison.OrdinalIgnoreCase) == true)
                 {
                     string tempDir = Path.Combine(Path.GetTempPath(), "SOL-4000Imp");
                     // Leftovers from an earlier import are removed first so they cannot be loaded
@@ -222,7 +225,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
                     using (ZipFile archive = ZipFile.Read(edtLocation.Text))
                     {
-                        archive.Password = "<archive-password>";                         // decypher password
+                        archive.Password = wzdExport.ArchivePassword;                    // decypher password
                         archive.Encryption = EncryptionAlgorithm.WinZipAes256;           // for decryption
 
                         // Add the event handler
@@ -249,6 +252,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
                     if (Directory.Exists(tempDir))
                         Directory.Delete(tempDir, true);
+                }
+                else if (Path.GetExtension(edtLocation.Text).Equals(".tri", StringComparison.OrdinalIgnoreCase) == true)
+                {
+                    TRIXMLReader.GetTRIXMLTree(edtLocation.Text, ImportModel);
+                    ImportModel.Root.Nodes[0].Text = Path.GetFileName(edtLocation.Text);
                 }
                 else
                     throw new Exception("File format not supported");
