@@ -1387,12 +1387,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             w.WriteAttributeString("CountParallel", ModuleCountPar.ToString());
             w.WriteEndElement();
             w.WriteStartElement("ANALYZER"); //Eigentlich TRIKA: muss wegen alten .xmls stehen bleiben
-            w.WriteAttributeString("SN", TRIKASN.ToString());
+            w.WriteAttributeString("SN", TRIKASN);
             w.WriteAttributeString("Firmware", TRIKAFW);
             w.WriteAttributeString("Place", TRIKAPlace);
             w.WriteEndElement();
             w.WriteStartElement("SENSOR");
-            w.WriteAttributeString("SN", TRISENSN.ToString());
+            w.WriteAttributeString("SN", TRISENSN);
             w.WriteAttributeString("Firmware", TRISENFW);
             w.WriteAttributeString("Place", TRISENPlace);
             w.WriteEndElement();

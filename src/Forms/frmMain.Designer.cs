@@ -27,6 +27,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintInstallation = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintString = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuPrintMeasurement = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuExtras = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTRIKA = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
@@ -46,6 +48,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuFile,
             this.mnuPrint,
+            this.mnuExtras,
             this.mnuHelp});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
@@ -116,6 +119,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintMeasurement.Name = "mnuPrintMeasurement";
             resources.ApplyResources(this.mnuPrintMeasurement, "mnuPrintMeasurement");
             this.mnuPrintMeasurement.Click += new System.EventHandler(this.mnuPrintMeasurement_Click);
+            // 
+            // mnuExtras
+            // 
+            this.mnuExtras.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuTRIKA});
+            this.mnuExtras.Name = "mnuExtras";
+            resources.ApplyResources(this.mnuExtras, "mnuExtras");
+            // 
+            // mnuTRIKA
+            // 
+            this.mnuTRIKA.Name = "mnuTRIKA";
+            resources.ApplyResources(this.mnuTRIKA, "mnuTRIKA");
+            this.mnuTRIKA.Click += new System.EventHandler(this.mnuTRIKA_Click);
             // 
             // splitContainer1
             // 
@@ -195,6 +211,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuPrintInstallation;
         private System.Windows.Forms.ToolStripMenuItem mnuPrintString;
         private System.Windows.Forms.ToolStripMenuItem mnuPrintMeasurement;
+        private System.Windows.Forms.ToolStripMenuItem mnuExtras;
+        private System.Windows.Forms.ToolStripMenuItem mnuTRIKA;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private Miritra.Zaltanex.TRI_KA_2.Components.ctrChart ctrChart1;
     }

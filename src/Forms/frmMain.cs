@@ -106,5 +106,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         {
             PrintReport(ctrChart.ReportType.rpMeasurement);
         }
+
+        /// <summary>
+        /// Reads measurements from the TRI-KA or a file; the wizard applies them to the model,
+        /// whose events update the tree.
+        /// </summary>
+        private void mnuTRIKA_Click(object sender, EventArgs e)
+        {
+            using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
+            {
+                wzd.ShowDialog(this);
+            }
+        }
     }
 }

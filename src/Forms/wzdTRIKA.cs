@@ -116,9 +116,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // least the root item.
             this.lblDataTitle.Text = this.WizardModel.Nodes[0].Text;
 
-            // Selecting this page runs the index 1 branch of wizardPages1_Selected, which starts
-            // reading headers from the device.
-            this.wizardPages1.SelectedTab = this.tabPage1;
+            // The wizard starts on the source page; Next goes on to the device or the file page.
+            this.wizardPages1.SelectedTab = this.tabPage0;
         }
 
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using Aga.Controls.Tree;
+using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
+using Miritra.Zaltanex.TRI_KA_2.Forms;
+using Xunit;
+
+namespace TRIKA2.Tests
+{
+    /// <summary>
+    /// The device tests set TRIKA_DEVICE_IMAGE for the process and close message boxes; they run
+    /// alone.
+    /// </summary>
+    [CollectionDefinition("Device", DisableParallelization = true)]
+    public class DeviceCollection
+    {
+    }
+
+    /// <summary>
+    /// Reading measurements from the TRI-KA (FDT2XXTRIKA against the FTD2XX_NET stand-in with the
+    /// tests' own device image Data/device-image.xml) and from TRI-KA XML and log CSV files.
+    /// </summary>
+    [Collection("Device")]
+    public class DeviceTests
+    {
+        private static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+        private static readonly string Image = Path.Combine(Data, "device-image.xml");
+
+        /// <summary>
+        /// Keeps the calls posted to it until the test thread runs them.
+        /// </summary>
+        private class PostedCalls : SynchronizationContext
+        {
+            public readonly ConcurrentQueue<Action> Calls = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Calls.Enqueue(() => d(state));
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Runs action with the device of the given image attached (none for null).
+        /// </summary>
+        private static void WithDevice(string image, Action action)
+        {
+            string previous = Environment.GetEnvironmentVariable("TRIKA_DEVICE_IMAGE");
+            Environment.SetEnvironmentVariable("TRIKA_DEVICE_IMAGE", image);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TRIKA_DEVICE_IMAGE", previous);
+            }
+        }
+
+        [Fact]
+        public void DeviceGivesStatusHeadersAndMeasurementsOfItsSeries()
+        {
+            WithDevice(Image, () =>
+            {
+                using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
+                {
+                    TRIKAStatus status = driver.GetStatus();
+                    Assert.Equal("2.1.7", status.SWVersion);
+                    Assert.Equal("3", status.SWVorVersion);
+                    Assert.Equal(4, status.SeriesCount);
+                    Assert.Equal(new DateTime(2024, 5, 3, 14, 15, 16), status.DeviceDT);
+                    Assert.Equal("7-2345", status.DeviceID);
+
+                    TRIKAHeader header = driver.GetHeader(1);
+                    Assert.Equal(new[] { 2, 3, 12, 5 }, new[] { header.Nbr, header.ObjectNbr, header.InstallationNbr, header.StringNbr });
+
+                    MeasurementItem m = driver.GetMeasurment(0);
+                    Assert.Equal(new[] { "1", "1", "3", "12", "4" }, new[] { m.Text, m.CustomerText, m.ObjectText, m.InstallationText, m.StringText });
+                    Assert.Equal(new DateTime(2024, 5, 2, 9, 8, 7), m.CapturedStart);
+                    Assert.Equal(5.25, m.Isc, 6);
+                    Assert.Equal(41.5, m.Uoc, 6);
+                    Assert.Equal(33, m.TemperatureDevice);
+                    Assert.Equal(812, m.IrradiationMDevice);
+                    Assert.Equal("0007-2345", m.TRIKASN);
+                    Assert.Equal("0009-0061", m.TRISENSN);
+                    // The device's last point comes first: the image's readings in file order.
+                    Assert.Equal(new[] { 0, 30.5, 41.5 }, m.RawData.Select(r => Math.Round(r.Voltage, 6)));
+                    Assert.Equal(new[] { 5.25, 5.1, 0 }, m.RawData.Select(r => Math.Round(r.Current, 6)));
+                }
+            });
+        }
+
+        [Theory]
+        [InlineData(0, false, 33, false, 812)]
+        [InlineData(1, true, 25, false, 800)]
+        [InlineData(2, false, 30, true, 1000)]
+        [InlineData(3, true, 20, true, 950)]
+        public void ConditionFlagsTellWhichValuesTheUserEntered(int series, bool userTemperature, double temperature, bool userIrradiation, double irradiation)
+        {
+            MeasurementConditionFlag temperatureFlag = userTemperature ? MeasurementConditionFlag.User : MeasurementConditionFlag.Device;
+            MeasurementConditionFlag irradiationFlag = userIrradiation ? MeasurementConditionFlag.User : MeasurementConditionFlag.Device;
+            WithDevice(Image, () =>
+            {
+                using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
+                {
+                    MeasurementItem m = driver.GetMeasurment(series);
+                    Assert.Equal(temperatureFlag, m.TemperatureFlag);
+                    Assert.Equal(temperature, m.Temperature);
+                    Assert.Equal(irradiationFlag, m.IrradiationMFlag);
+                    Assert.Equal(irradiationFlag, m.IrradiationPFlag);
+                    Assert.Equal(irradiation, m.IrradiationM);
+                }
+            });
+        }
+
+        [Fact]
+        public void WithoutDeviceThereIsNoStatus()
+        {
+            WithDevice(null, () =>
+            {
+                using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
+                {
+                    Assert.Null(driver.GetStatus());
+                }
+            });
+        }
+
+        [Theory]
+        [InlineData("FF FF 20 00 E0 FF FE", null)]
+        [InlineData("FF FF 20 00 E1 FF FE", "Checksum invalid")]
+        [InlineData("FF FF 20 00 E0 FF FF", "Header/Footer invalid")]
+        [InlineData("FF FF 20 E0 FF FE", "Packed invalid")]
+        public void FramesAreCheckedForStartEndAndChecksum(string frame, string error)
+        {
+            byte[] raw = frame.Split(' ').Select(b => Convert.ToByte(b, 16)).ToArray();
+            MethodInfo decode = typeof(FDT2XXTRIKA).GetMethod("DecodePacked", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
+            {
+                if (error == null)
+                {
+                    Assert.Equal(new byte[] { 0x20, 0x00, 0xE0 }, ((TRIKAPacket)decode.Invoke(driver, new object[] { raw })).Data);
+                }
+                else
+                {
+                    Assert.Equal(error, Assert.Throws<TargetInvocationException>(() => decode.Invoke(driver, new object[] { raw })).InnerException.Message);
+                }
+            }
+        }
+
+        [Fact]
+        public void XmlFileGivesItsMeasurement()
+        {
+            MeasurementItem m = TRIKAXMLReader.GetXMLMeasurement(Path.Combine(Data, "measurement.xml"));
+
+            Assert.Equal(new[] { "M1", "Customer", "7", "1", "2" }, new[] { m.Text, m.CustomerText, m.ObjectText, m.InstallationText, m.StringText });
+            Assert.Equal(new DateTime(2024, 3, 15, 10, 5, 0), m.CapturedStart);
+            Assert.Equal(new[] { 8.9, 37.5 }, new[] { m.Isc, m.Uoc });
+            Assert.Equal("0005-1234", m.TRIKASN);
+            Assert.Equal(MeasurementConditionFlag.User, m.TemperatureFlag);
+            Assert.Equal(25, m.Temperature);
+            Assert.Equal(MeasurementConditionFlag.Device, m.IrradiationMFlag);
+            Assert.Equal(850, m.IrradiationM);
+            Assert.Equal(new[] { 0, 15, 28, 34, 37.5 }, m.RawData.Select(r => r.Voltage));
+        }
+
+        [Fact]
+        public void XmlFileOfAnotherVersionIsRefused()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                string file = Path.Combine(dir.Path, "m.xml");
+                File.WriteAllText(file, File.ReadAllText(Path.Combine(Data, "measurement.xml")).Replace("V0.0.0", "V0.0.1"));
+                MeasurementItem m = null;
+
+                Assert.Equal(1, TestHelpers.CloseDialogs(() => m = TRIKAXMLReader.GetXMLMeasurement(file)));
+                Assert.Null(m);
+            }
+        }
+
+        /// <summary>
+        /// File mode of the wizard with a log CSV file: read, assigned to a string, applied; the
+        /// measurement is in the data tree and in its .TRM file.
+        /// </summary>
+        [Fact]
+        public void CsvFileMeasurementIsAppliedToAString()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            SynchronizationContext context = SynchronizationContext.Current;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                using (TempDir dir = new TempDir())
+                {
+                    TRIKAFileModel model = new TRIKAFileModel { BaseDir = dir.Path, Drive = "HD" };
+                    TRIKAFileModel.SetupEmptyModel(model);
+                    new StringItem("S1", true, new InstallationItem("WR 1", true, new ObjectItem("Dach", true, new CustomerItem("Kunde", true, model.Root.Nodes[0]))));
+                    model.SaveAll();
+                    model = TestHelpers.LoadModel(dir.Path);
+
+                    using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
+                    {
+                        Assert.Equal(0, TestHelpers.CloseDialogs(() =>
+                        {
+                            wzd.Show();
+                            Field<RadioButton>(wzd, "rbTRIKA2").Checked = true;
+                            Field<Button>(wzd, "btnNext").PerformClick();
+                            // What the file page lists after the user opened the file
+                            Field<List<xmlTRIKAHeader>>(wzd, "xmlHeaders").Add(new xmlTRIKAHeader { Filename = Path.Combine(Data, "log.csv"), Selected = true });
+                            Field<TabControl>(wzd, "wizardPages1").SelectedTab = Field<TabPage>(wzd, "tabPage4");
+
+                            TreeViewAdv tvFile = Field<TreeViewAdv>(wzd, "tvFile");
+                            TreeViewAdv tvTRIKA = Field<TreeViewAdv>(wzd, "tvTRIKA");
+                            TRIKAFileModel files = (TRIKAFileModel)tvFile.Model;
+                            TRIKAFileModel read = (TRIKAFileModel)tvTRIKA.Model;
+                            tvFile.SelectedNode = tvFile.FindNode(files.GetPath(files.FindNode("S1", typeof(StringItem))));
+                            tvTRIKA.SelectedNode = tvTRIKA.FindNode(read.GetPath(read.FindNode("M2", typeof(MeasurementItem))));
+                            Field<Button>(wzd, "btnMoveLeft").PerformClick();
+                            Field<Button>(wzd, "btnNext").PerformClick();
+                            // The apply worker reports back to this thread, as to the program's UI
+                            // thread (Mono's own context would send to the thread that used it first).
+                            PostedCalls posted = new PostedCalls();
+                            SynchronizationContext.SetSynchronizationContext(posted);
+                            Field<Button>(wzd, "btnNext").PerformClick();
+                            DateTime end = DateTime.Now.AddSeconds(10);
+                            while (!wzd.IsDisposed && DateTime.Now < end)
+                            {
+                                Application.DoEvents();
+                                while (posted.Calls.TryDequeue(out Action call))
+                                {
+                                    call();
+                                }
+                            }
+                        }));
+                        Assert.True(wzd.IsDisposed);
+                    }
+
+                    foreach (TRIKAFileModel m in new[] { model, TestHelpers.LoadModel(dir.Path) })
+                    {
+                        MeasurementItem item = (MeasurementItem)m.FindNode("S1", typeof(StringItem)).Nodes.Single();
+                        Assert.Equal(new[] { "M2", "Stadtwerke Nord", "7", "1", "3" }, new[] { item.Text, item.CustomerText, item.ObjectText, item.InstallationText, item.StringText });
+                        Assert.Equal(new DateTime(2024, 3, 16, 11, 20, 0), item.CapturedStart);
+                        Assert.Equal(new[] { 8.7, 36.9, 41.5, 870, 865 }, new[] { item.Isc, item.Uoc, item.TemperatureDevice, item.IrradiationPDevice, item.IrradiationMDevice });
+                        Assert.Equal(new[] { 0, 14, 27, 33, 36.9 }, item.RawData.Select(r => r.Voltage));
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+    }
+}
