@@ -13,6 +13,16 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Mono validates every control when the dialog closes, the disabled ones of the read-only
+        /// panel too, and so writes their values back into the measurement; nothing is edited
+        /// here, so there is nothing to validate.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return true;
+        }
+
         internal MeasurementItem Item
         {
             get { return ctrMeasurmentItem1.Item; }

@@ -35,6 +35,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintMeasurement = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExtras = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuObjectConfigurator = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTRIKA = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
@@ -172,10 +173,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuPrintMeasurement.Name = "mnuPrintMeasurement";
             resources.ApplyResources(this.mnuPrintMeasurement, "mnuPrintMeasurement");
             this.mnuPrintMeasurement.Click += new System.EventHandler(this.mnuPrintMeasurement_Click);
+            // 
             // mnuExtras
             // 
             this.mnuExtras.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuObjectConfigurator});
+            this.mnuObjectConfigurator,
+            this.mnuTRIKA});
             this.mnuExtras.Name = "mnuExtras";
             resources.ApplyResources(this.mnuExtras, "mnuExtras");
             // 
@@ -184,6 +187,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuObjectConfigurator.Name = "mnuObjectConfigurator";
             resources.ApplyResources(this.mnuObjectConfigurator, "mnuObjectConfigurator");
             this.mnuObjectConfigurator.Click += new System.EventHandler(this.mnuObjectConfigurator_Click);
+            // 
+            // mnuTRIKA
+            // 
+            this.mnuTRIKA.Name = "mnuTRIKA";
+            resources.ApplyResources(this.mnuTRIKA, "mnuTRIKA");
+            this.mnuTRIKA.Click += new System.EventHandler(this.mnuTRIKA_Click);
             // 
             // splitContainer1
             // 
@@ -304,6 +313,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuPrintInstallation;
         private System.Windows.Forms.ToolStripMenuItem mnuPrintString;
         private System.Windows.Forms.ToolStripMenuItem mnuPrintMeasurement;
+        private System.Windows.Forms.ToolStripMenuItem mnuTRIKA;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private Miritra.Zaltanex.TRI_KA_2.Components.ctrChart ctrChart1;
         private System.Windows.Forms.ToolStripMenuItem mnuEdit;

@@ -265,6 +265,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         {
             PrintReport(ctrChart.ReportType.rpMeasurement);
         }
+
         /// <summary>
         /// The configurator adds below the selected item (a string or measurement: below its
         /// installation) and saves what it adds; the tree follows the model's events.
@@ -277,6 +278,18 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 item = item.Parent;
             }
             using (wzdObjectConfigurator wzd = new wzdObjectConfigurator { Item = item, FileModel = model })
+            {
+                wzd.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Reads measurements from the TRI-KA or a file; the wizard applies them to the model,
+        /// whose events update the tree.
+        /// </summary>
+        private void mnuTRIKA_Click(object sender, EventArgs e)
+        {
+            using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
             {
                 wzd.ShowDialog(this);
             }

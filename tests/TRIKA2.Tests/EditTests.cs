@@ -91,6 +91,23 @@ namespace TRIKA2.Tests
             Assert.Equal(("Messung 1", 41, 350.0), (moved.Text, moved.RawData.Count, moved.Uoc));
         }
 
+        [Fact]
+        public void PreviewLeavesTheMeasurementAsItIs()
+        {
+            MeasurementItem measurement = (MeasurementItem)Item(0, 0, 0, 0, 0);
+            string file = File.ReadAllText(measurement.Path);
+
+            using (dlgMeasurementItem dlg = new dlgMeasurementItem { Item = measurement })
+            {
+                dlg.Show();
+                dlg.Close();
+            }
+
+            Assert.Equal(BaseItem.ItemEditState.notSet, measurement.EditState);
+            measurement.SaveToFile();
+            Assert.Equal(file, File.ReadAllText(measurement.Path));
+        }
+
         [Theory]
         [InlineData("notSet", "Changed", "Changed")]
         [InlineData("Added", "Changed", "Added")]
