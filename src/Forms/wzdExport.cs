@@ -610,12 +610,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Deletes the temp folder on a worker thread, so closing does not wait for the
-            // recursive delete. Mono closes the form before the Cancel button's handler runs, which
-            // then calls CancelAsync on this worker, so it must allow cancellation.
-            bckgWorker = new BackgroundWorker();
-            bckgWorker.WorkerSupportsCancellation = true;
-            bckgWorker.DoWork += new DoWorkEventHandler(CleanTemp);
-            bckgWorker.RunWorkerAsync();
+            // recursive delete. A worker of its own: Mono closes the form before btnCancel_Click
+            // runs, which must still find the export worker (or none) in bckgWorker.
+            BackgroundWorker cleaner = new BackgroundWorker();
+            cleaner.DoWork += new DoWorkEventHandler(CleanTemp);
+            cleaner.RunWorkerAsync();
         }
 
         private void CleanTemp(object sender, DoWorkEventArgs e)

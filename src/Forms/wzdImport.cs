@@ -63,12 +63,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Temp folders are removed on a worker so closing the form does not wait for the disk.
-            // Mono closes the form before btnCancel_Click runs, which then calls CancelAsync on
-            // this worker, so it must allow cancellation.
-            this.bckgWorker = new BackgroundWorker();
-            this.bckgWorker.WorkerSupportsCancellation = true;
-            this.bckgWorker.DoWork += new DoWorkEventHandler(this.CleanTemp);
-            this.bckgWorker.RunWorkerAsync();
+            // A worker of its own: Mono closes the form before btnCancel_Click runs, which must
+            // still find the apply worker (or none) in bckgWorker.
+            BackgroundWorker cleaner = new BackgroundWorker();
+            cleaner.DoWork += new DoWorkEventHandler(this.CleanTemp);
+            cleaner.RunWorkerAsync();
         }
 
         private void CleanTemp(object sender, System.ComponentModel.DoWorkEventArgs e)

@@ -122,9 +122,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
         {
-            this.bckgWorker = new BackgroundWorker();
-            this.bckgWorker.DoWork += new DoWorkEventHandler(CleanTemp);
-            this.bckgWorker.RunWorkerAsync();
+            // A worker of its own: Mono closes the form before btnCancel_Click runs, which must
+            // still find the running worker (or none) in bckgWorker.
+            BackgroundWorker cleaner = new BackgroundWorker();
+            cleaner.DoWork += new DoWorkEventHandler(CleanTemp);
+            cleaner.RunWorkerAsync();
         }
 
         /// <summary>
