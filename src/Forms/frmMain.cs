@@ -272,7 +272,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// </summary>
         private void mnuObjectConfigurator_Click(object sender, EventArgs e)
         {
-            BaseItem item = tvData.SelectedNode?.Tag as BaseItem ?? model.Root.Nodes[0];
+            BaseItem item = SelectedItem ?? model.Root.Nodes[0];
             while (item is StringItem || item is MeasurementItem)
             {
                 item = item.Parent;
