@@ -38,6 +38,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.mnuTRIKA = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.tvData = new Aga.Controls.Tree.TreeViewAdv();
+            this.nodeCheckBox = new Aga.Controls.Tree.NodeControls.NodeCheckBox();
             this.nodeIcon = new Aga.Controls.Tree.NodeControls.NodeIcon();
             this.nodeText = new Aga.Controls.Tree.NodeControls.NodeTextBox();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
@@ -210,7 +211,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // tvData
             // 
             resources.ApplyResources(this.tvData, "tvData");
+            this.tvData.DefaultToolTipProvider = new Miritra.Zaltanex.TRI_KA_2.Businesslogic.GUIHelpers.ItemIconToolTipProvider();
             this.tvData.Name = "tvData";
+            this.tvData.NodeControls.Add(this.nodeCheckBox);
             this.tvData.NodeControls.Add(this.nodeIcon);
             this.tvData.NodeControls.Add(this.nodeText);
             this.tvData.SelectionChanged += new System.EventHandler(this.tvData_SelectionChanged);
@@ -219,6 +222,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.tvData.DragOver += new System.Windows.Forms.DragEventHandler(this.tvData_DragOver);
             this.tvData.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvData_DragDrop);
             this.tvData.NodeMouseDoubleClick += new System.EventHandler<Aga.Controls.Tree.TreeNodeAdvMouseEventArgs>(this.tvData_NodeMouseDoubleClick);
+            this.tvData.ShowNodeToolTips = true;
+            // 
+            // nodeCheckBox
+            // 
+            this.nodeCheckBox.DataPropertyName = "PrintCheckState";
+            this.nodeCheckBox.EditEnabled = true;
             // 
             // nodeIcon
             // 
@@ -305,6 +314,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private System.Windows.Forms.ToolStripMenuItem mnuObjectConfigurator;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private Aga.Controls.Tree.TreeViewAdv tvData;
+        private Aga.Controls.Tree.NodeControls.NodeCheckBox nodeCheckBox;
         private Aga.Controls.Tree.NodeControls.NodeIcon nodeIcon;
         private Aga.Controls.Tree.NodeControls.NodeTextBox nodeText;
         private System.Windows.Forms.ToolStripMenuItem mnuPrint;

@@ -1,11 +1,14 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
+using Microsoft.Reporting.WinForms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
 using Miritra.Zaltanex.TRI_KA_2.Components;
 using Miritra.Zaltanex.TRI_KA_2.Forms;
+using Miritra.Zaltanex.TRI_KA_2.Reports;
 using Xunit;
 
 namespace TRIKA2.Tests
@@ -106,6 +109,21 @@ namespace TRIKA2.Tests
             Assert.Equal(BaseItem.ItemEditState.notSet, measurement.EditState);
             measurement.SaveToFile();
             Assert.Equal(file, File.ReadAllText(measurement.Path));
+        }
+
+        [Fact]
+        public void TickInTheTreeIsSavedAndPutsTheObjectIntoTheCustomerReport()
+        {
+            Item(0, 0).PrintCheckState = CheckState.Unchecked;
+            TreeNode objectNode = ((TreeView)form.Controls.Find("tvData", true)[0].Controls[0]).Nodes[0].Nodes[0].Nodes[0];
+            Assert.False(objectNode.Checked);
+
+            objectNode.Checked = true;
+
+            LocalReport report = new LocalReport();
+            new dataCustomerReport(report) { Item = (CustomerItem)Item(0) };
+            Assert.Equal("Dach Süd", ((DataTable)report.DataSources[1].Value).Rows.Cast<DataRow>().Single()["Name"]);
+            Assert.Equal(CheckState.Checked, Reloaded(0, 0).PrintCheckState);
         }
 
         [Theory]

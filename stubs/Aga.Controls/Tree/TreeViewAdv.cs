@@ -75,9 +75,10 @@ namespace Aga.Controls.Tree
 
         public event EventHandler SelectionChanged;
 
-        // Kept for the designers; the stand-in does not use them.
+        /// <summary>With ShowNodeToolTips, gives each row its tool tip (asked with the row's check box).</summary>
         public IToolTipProvider DefaultToolTipProvider { get; set; }
 
+        // Kept for the designers; the stand-in does not use them.
         public Color DragDropMarkColor { get; set; }
 
         public bool InactiveSelection { get; set; }
@@ -86,7 +87,11 @@ namespace Aga.Controls.Tree
 
         public TreeSelectionMode SelectionMode { get; set; }
 
-        public bool ShowNodeToolTips { get; set; }
+        public bool ShowNodeToolTips
+        {
+            get => view.ShowNodeToolTips;
+            set => view.ShowNodeToolTips = value;
+        }
 
         public bool DisplayDraggingNodes { get; set; }
 
@@ -508,6 +513,12 @@ namespace Aga.Controls.Tree
                     {
                         inner.Checked = isChecked;
                     }
+                }
+
+                string tip = DefaultToolTipProvider?.GetToolTip(node, check) ?? "";
+                if (inner.ToolTipText != tip)
+                {
+                    inner.ToolTipText = tip;
                 }
 
                 if (text != null)
