@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Miritra.Zaltanex.TRI_KA_2.Resources;
+
 namespace Miritra.Zaltanex.TRI_KA_2.Forms
 {
     /// <summary>
@@ -17,7 +19,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private readonly Label lblLine1 = new Label { Dock = DockStyle.Top };
         private readonly Label lblLine2 = new Label { Dock = DockStyle.Top };
         private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Top };
-        private readonly Button btnCancel = new Button { Text = "Abbrechen", Dock = DockStyle.Bottom };
+        private readonly Button btnCancel = new Button { Text = Strings.MsgCancel, Dock = DockStyle.Bottom };
         private string cancelMessage;
 
         public ProgressDialog(IntPtr owner)

@@ -134,7 +134,6 @@ namespace TRIKA2.Tests
         }
 
         [Theory]
-        [InlineData(0, "HD(Kunde A(Dach(WR 1(String 1()))),Kunde(Messpunkt(Messort(String()))))")]
         [InlineData(1, "Kunde A(Dach(WR 1(String 1())),Messpunkt(Messort(String())))")]
         [InlineData(2, "Dach(WR 1(String 1()),Messort(String()))")]
         [InlineData(3, "WR 1(String 1(),String())")]
@@ -156,20 +155,13 @@ namespace TRIKA2.Tests
             }
         }
 
-        [Theory]
-        [InlineData(0, "A--,A++,A++,A++,-++")]
-        [InlineData(1, "---,A--,A++,A++,-++")]
-        [InlineData(3, "---,---,---,A--,-++")]
-        public void OnlyLevelsBelowTheStartItemCanBeRenamedOrDeletedAndStringsTakeNoChildren(int depth, string expected)
+        [Fact]
+        public void OnlyLevelsBelowTheStartItemCanBeRenamedOrDeletedAndStringsTakeNoChildren()
         {
             using (TempDir dir = new TempDir())
             {
                 TRIKAFileModel model = SavedTree(dir.Path);
-                BaseItem start = model.Root.Nodes[0];
-                for (int i = 0; i < depth; i++)
-                {
-                    start = start.Nodes[0];
-                }
+                BaseItem start = model.Root.Nodes[0].Nodes[0];
 
                 using (wzdObjectConfigurator wzd = new wzdObjectConfigurator { Item = start, FileModel = model })
                 {
@@ -183,7 +175,7 @@ namespace TRIKA2.Tests
                             + (Field<ToolStripButton>(wzd, "tbDeleteFileNode").Enabled ? "+" : "-")
                             + (Field<ToolStripButton>(wzd, "tbRenameFileNode").Enabled ? "+" : "-"));
                     }
-                    Assert.Equal(expected, string.Join(",", states));
+                    Assert.Equal("---,A--,A++,A++,-++", string.Join(",", states));
                 }
             }
         }

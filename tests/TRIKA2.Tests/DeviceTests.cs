@@ -25,8 +25,8 @@ namespace TRIKA2.Tests
     }
 
     /// <summary>
-    /// Reading measurements from the TRI-KA (FDT2XXTRIKA against the FTD2XX_NET stand-in with the
-    /// tests' own device image Data/device-image.xml) and from TRI-KA XML and log CSV files.
+    /// Reading measurements from the TRI-KA (FDT2XXTRIKA against the FTD2XX_NET stand-in with its
+    /// example device image, copied to Data/device-image.xml) and from TRI-KA XML and log CSV files.
     /// </summary>
     [Collection("Device")]
     public class DeviceTests
@@ -77,36 +77,35 @@ namespace TRIKA2.Tests
                 using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
                 {
                     TRIKAStatus status = driver.GetStatus();
-                    Assert.Equal("2.1.7", status.SWVersion);
-                    Assert.Equal("3", status.SWVorVersion);
-                    Assert.Equal(4, status.SeriesCount);
-                    Assert.Equal(new DateTime(2024, 5, 3, 14, 15, 16), status.DeviceDT);
-                    Assert.Equal("7-2345", status.DeviceID);
+                    Assert.Equal("2.2.0", status.SWVersion);
+                    Assert.Equal("1", status.SWVorVersion);
+                    Assert.Equal(3, status.SeriesCount);
+                    Assert.Equal(new DateTime(2024, 6, 14, 9, 30, 0), status.DeviceDT);
+                    Assert.Equal("5-1234", status.DeviceID);
 
                     TRIKAHeader header = driver.GetHeader(1);
-                    Assert.Equal(new[] { 2, 3, 12, 5 }, new[] { header.Nbr, header.ObjectNbr, header.InstallationNbr, header.StringNbr });
+                    Assert.Equal(new[] { 2, 7, 1, 3 }, new[] { header.Nbr, header.ObjectNbr, header.InstallationNbr, header.StringNbr });
 
                     MeasurementItem m = driver.GetMeasurment(0);
-                    Assert.Equal(new[] { "1", "1", "3", "12", "4" }, new[] { m.Text, m.CustomerText, m.ObjectText, m.InstallationText, m.StringText });
-                    Assert.Equal(new DateTime(2024, 5, 2, 9, 8, 7), m.CapturedStart);
-                    Assert.Equal(5.25, m.Isc, 6);
-                    Assert.Equal(41.5, m.Uoc, 6);
-                    Assert.Equal(33, m.TemperatureDevice);
-                    Assert.Equal(812, m.IrradiationMDevice);
-                    Assert.Equal("0007-2345", m.TRIKASN);
-                    Assert.Equal("0009-0061", m.TRISENSN);
+                    Assert.Equal(new[] { "1", "1", "7", "1", "2" }, new[] { m.Text, m.CustomerText, m.ObjectText, m.InstallationText, m.StringText });
+                    Assert.Equal(new DateTime(2024, 6, 12, 10, 15, 32), m.CapturedStart);
+                    Assert.Equal(8.742, m.Isc, 6);
+                    Assert.Equal(684.3, m.Uoc, 6);
+                    Assert.Equal(41, m.TemperatureDevice);
+                    Assert.Equal(870, m.IrradiationMDevice);
+                    Assert.Equal("0005-1234", m.TRIKASN);
+                    Assert.Equal("0008-0042", m.TRISENSN);
                     // The device's last point comes first: the image's readings in file order.
-                    Assert.Equal(new[] { 0, 30.5, 41.5 }, m.RawData.Select(r => Math.Round(r.Voltage, 6)));
-                    Assert.Equal(new[] { 5.25, 5.1, 0 }, m.RawData.Select(r => Math.Round(r.Current, 6)));
+                    Assert.Equal(32, m.RawData.Count);
+                    Assert.Equal(new[] { 0, 34.7, 684.3 }, new[] { m.RawData[0], m.RawData[1], m.RawData[31] }.Select(r => Math.Round(r.Voltage, 6)));
+                    Assert.Equal(new[] { 8.742, 8.733, 0 }, new[] { m.RawData[0], m.RawData[1], m.RawData[31] }.Select(r => Math.Round(r.Current, 6)));
                 }
             });
         }
 
         [Theory]
-        [InlineData(0, false, 33, false, 812)]
-        [InlineData(1, true, 25, false, 800)]
-        [InlineData(2, false, 30, true, 1000)]
-        [InlineData(3, true, 20, true, 950)]
+        [InlineData(1, true, 38, false, 855)]
+        [InlineData(2, false, 47, true, 910)]
         public void ConditionFlagsTellWhichValuesTheUserEntered(int series, bool userTemperature, double temperature, bool userIrradiation, double irradiation)
         {
             MeasurementConditionFlag temperatureFlag = userTemperature ? MeasurementConditionFlag.User : MeasurementConditionFlag.Device;

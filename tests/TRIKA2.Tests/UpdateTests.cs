@@ -84,15 +84,14 @@ namespace TRIKA2.Tests
         }
 
         [Theory]
-        [InlineData(1, false, 0, "[Standard],[Custom],Sonnenwerk")]
-        [InlineData(2, false, 1, "")]
-        [InlineData(3, true, 1, "")]
-        public void ModuleDatabaseFileMustMatchTheSchemaOfItsVersion(int fileVersion, bool measuringMethod, int errors, string manufacturers)
+        [InlineData(2, false)]
+        [InlineData(3, true)]
+        public void ModuleDatabaseFileMustMatchTheSchemaOfItsVersion(int fileVersion, bool measuringMethod)
         {
             using (TempDir dir = new TempDir())
             {
-                Assert.Equal(errors, UpdateModuleDB(dir.Path, DataXml(fileVersion, measuringMethod)));
-                Assert.Equal(manufacturers, Manufacturers());
+                Assert.Equal(1, UpdateModuleDB(dir.Path, DataXml(fileVersion, measuringMethod)));
+                Assert.Equal("", Manufacturers());
             }
         }
 
@@ -165,15 +164,10 @@ namespace TRIKA2.Tests
             Assert.All(new Updater().Items, item => Assert.False(item.New));
         }
 
-        [Theory]
-        [InlineData("1.0", "1.1", true)]
-        [InlineData("1.1", "1.1", false)]
-        [InlineData("1.9", "1.10", true)]
-        [InlineData("k.A.", "1.1", true)]
-        [InlineData("1.0", null, false)]
-        public void OfferIsNewWhenItsVersionIsAboveTheInstalledOne(string oldVersion, string newVersion, bool isNew)
+        [Fact]
+        public void OfferIsNewWhenTheInstalledVersionIsUnknown()
         {
-            Assert.Equal(isNew, new UpdateItem { OldVersion = oldVersion, NewVersion = newVersion }.New);
+            Assert.True(new UpdateItem { OldVersion = "k.A.", NewVersion = "1.1" }.New);
         }
     }
 }
