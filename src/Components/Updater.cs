@@ -65,7 +65,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             string fwDir = Path.Combine(frmMain.AppDataDir, "Firmware");
             Directory.CreateDirectory(fwDir);
             string[] firmware = Directory.GetFiles(fwDir, "*.SFW");
-            Items[(int)SWType.TRIKA2SW] = new UpdateItem { OldVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
+            Items[(int)SWType.TRIKA2SW] = new UpdateItem { OldVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString(), Destination = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads") };
             Items[(int)SWType.TRIKA2FW] = new UpdateItem { OldVersion = firmware.Length > 0 ? Path.GetFileNameWithoutExtension(firmware[0]) : Strings.NA, Destination = fwDir };
             Items[(int)SWType.MODDB] = new UpdateItem { OldVersion = SolarModules.DBVersion, Destination = SolarModules.DBPath };
             try

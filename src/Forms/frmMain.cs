@@ -78,9 +78,65 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             }
         }
 
-        private void mnuVersionInfo_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Yes from the version info is its program update: downloaded into the download folder,
+        /// started, and the program closes.
+        /// </summary>
+        internal void mnuVersionInfo_Click(object sender, EventArgs e)
         {
-            new dlgVersionInfo().ShowDialog();
+            if (new dlgVersionInfo().ShowDialog() != DialogResult.Yes)
+                return;
+            if (MessageBox.Show(Strings.MsgConfInstallSW, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                // Mono keeps the wait cursor of the open windows after Application.UseWaitCursor = false
+                Application.UseWaitCursor = false;
+                Cursor = Cursors.Default;
+                return;
+            }
+            UpdateItem sw = Updater.Instance.Items[(int)SWType.TRIKA2SW];
+            string fileName = Path.Combine(sw.Destination, Path.GetFileName(new Uri(sw.URL).LocalPath));
+            ProgressDialog pd = new ProgressDialog(this.Handle);
+            pd.Title = Strings.dlgProgressTitle;
+            pd.CancelMessage = Strings.MsgCancel;
+            pd.Maximum = 100;
+            pd.Value = 0;
+            pd.Line1 = Strings.MsgInfoUpdateCaption;
+            pd.ShowDialog(ProgressDialog.PROGDLG.Modal, ProgressDialog.PROGDLG.AutoTime, ProgressDialog.PROGDLG.NoMinimize);
+
+            System.Net.WebClient web = new System.Net.WebClient();
+            web.Credentials = new System.Net.NetworkCredential("USERNAME_PLACEHOLDER", "PASSWORD_PLACEHOLDER");
+            web.DownloadProgressChanged += (s, ev) =>
+            {
+                if (pd.HasUserCancelled)
+                    web.CancelAsync();
+                else
+                    pd.Value = (uint)ev.ProgressPercentage;
+            };
+            web.DownloadFileCompleted += (s, ev) =>
+            {
+                pd.CloseDialog();
+                Application.UseWaitCursor = false;
+                Cursor = Cursors.Default;
+                if (ev.Cancelled)
+                    return;
+                if (ev.Error != null)
+                {
+                    MessageBox.Show(Strings.MsgErrorDownload + ev.Error.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                try
+                {
+                    System.Diagnostics.Process.Start(fileName);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Strings.MsgErrorInstaller, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                Close();
+            };
+            Directory.CreateDirectory(sw.Destination);
+            web.DownloadFileAsync(new Uri(sw.URL), fileName);
         }
 
         private BaseItem SelectedItem => tvData.SelectedNode?.Tag as BaseItem;

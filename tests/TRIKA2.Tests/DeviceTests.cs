@@ -37,7 +37,7 @@ namespace TRIKA2.Tests
         /// <summary>
         /// Keeps the calls posted to it until the test thread runs them.
         /// </summary>
-        private class PostedCalls : SynchronizationContext
+        internal class PostedCalls : SynchronizationContext
         {
             public readonly ConcurrentQueue<Action> Calls = new ConcurrentQueue<Action>();
 

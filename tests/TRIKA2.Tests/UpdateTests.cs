@@ -5,6 +5,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 
 using Ionic.Zip;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
@@ -163,6 +166,58 @@ namespace TRIKA2.Tests
             Settings.Default.UpdateURL = "http://127.0.0.1:" + port + "/update.xml";
 
             Assert.All(new Updater().Items, item => Assert.False(item.New));
+        }
+
+        [Fact]
+        public void YesToTheProgramUpdateDownloadsTheOfferedFileIntoTheDownloadFolder()
+        {
+            using (TempDir dir = new TempDir())
+            using (HttpListener server = new HttpListener())
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir.Path);
+                SynchronizationContext context = SynchronizationContext.Current;
+                try
+                {
+                    TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                    server.Start();
+                    server.BeginGetContext(r => { using (HttpListenerResponse response = server.EndGetContext(r).Response) response.OutputStream.Write(Encoding.ASCII.GetBytes("setup"), 0, 5); }, null);
+                    UpdateItem sw = Updater.Instance.Items[(int)SWType.TRIKA2SW];
+                    sw.URL = "http://127.0.0.1:" + port + "/TRIKA2Setup.exe";
+                    sw.Destination = Path.Combine(dir.Path, "Downloads");
+
+                    using (frmMain form = new frmMain(Path.Combine(dir.Path, "Data")))
+                    {
+                        // the download reports back to this thread, as to the program's UI thread
+                        DeviceTests.PostedCalls posted = new DeviceTests.PostedCalls();
+                        SynchronizationContext.SetSynchronizationContext(posted);
+                        // as Aktualisieren leaves it; the end of the download switches it off
+                        Application.UseWaitCursor = true;
+                        TestHelpers.CloseDialogs(() =>
+                        {
+                            form.mnuVersionInfo_Click(null, null);
+                            DateTime end = DateTime.Now.AddSeconds(10);
+                            while (Application.UseWaitCursor && DateTime.Now < end)
+                            {
+                                Application.DoEvents();
+                                while (posted.Calls.TryDequeue(out Action call))
+                                    call();
+                            }
+                        }, DialogResult.Yes);
+                    }
+
+                    Assert.Equal("setup", File.ReadAllText(Path.Combine(sw.Destination, "TRIKA2Setup.exe")));
+                }
+                finally
+                {
+                    Application.UseWaitCursor = false;
+                    SynchronizationContext.SetSynchronizationContext(context);
+                    Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+                }
+            }
         }
 
         [Theory]
