@@ -118,7 +118,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             {
                 // löschen der alten SFW-Datein
                 pd.Value = 99;
-                pd.Line2 = Strings.UpdateFWStatus2;
+                pd.Line2 = String.Format(Strings.UpdateFWStatus2, Updater.Instance.Items[1].NewVersion);
                 foreach (String file in Directory.GetFiles(Updater.Instance.Items[1].Destination, "*.SFW"))
                     File.Delete(file);
                 // entpacken der neuen SFW-Dateien
