@@ -468,6 +468,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
                 IOHelpers.CopyDirectory(new DirectoryInfo(oldDir), new DirectoryInfo(item.Dir));
                 item.SaveToFile();
+                IOHelpers.DeleteDirectorySave(oldDir);
                 oldParent.SaveIndex();
             }
         }

@@ -92,6 +92,21 @@ namespace TRIKA2.Tests
         }
 
         [Fact]
+        public void MovedInstallationTakesItsFolderAlong()
+        {
+            BaseItem installation = Item(0, 0, 0);
+            string oldDir = installation.Dir;
+            BaseItem obj = TRIKAFileModel.AddNewChildItem(Item(0));
+            obj.SaveToFile();
+
+            TRIKAFileModel.MoveItem(installation, obj);
+
+            Assert.False(Directory.Exists(oldDir));
+            Assert.Empty(Reloaded(0, 0).Nodes);
+            Assert.Equal("Messung 1", Reloaded(0, 1, 0, 0, 0).Text);
+        }
+
+        [Fact]
         public void PreviewLeavesTheMeasurementAsItIs()
         {
             MeasurementItem measurement = (MeasurementItem)Item(0, 0, 0, 0, 0);
