@@ -375,7 +375,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
         {
             try
             {
-                item.Module = cbxModule.SelectedItem as TRI_KA_2.Businesslogic.SolarModule;
+                // Mono raises this event with no selection when the selected module is removed from
+                // the list; the string then keeps the standard module, as for a missing one.
+                item.Module = cbxModule.SelectedItem as TRI_KA_2.Businesslogic.SolarModule ?? SolarModules.GetModuleFromText("[Standard]", "[Standard]");
                 if (cbxManufacturer.SelectedIndex == 1) //user defined modules
                 {
                     tbDelete.Enabled = tbEdit.Enabled = tbExport.Enabled = cbxModule.SelectedIndex >= 0 && cbxModule.Items.Count > 0;

@@ -107,6 +107,28 @@ namespace TRIKA2.Tests
         }
 
         [Fact]
+        public void DeletingTheCustomModuleOfTheShownStringLeavesItTheStandardModule()
+        {
+            IOHelpers.CopyDirectory(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModDB")), new DirectoryInfo(SolarModules.DBPath));
+            form.UpdateSolarModulesInMem();
+            form.Show();
+            form.SelectItem(Item(0, 0, 0, 0));
+            Control panel = form.Controls.Find("ctrStringItem1", true)[0];
+            ((ComboBox)panel.Controls.Find("cbxManufacturer", true)[0]).SelectedIndex = 1;
+            ToolStripItemCollection tools = ((ToolStrip)panel.Controls.Find("toolStripModule", true)[0]).Items;
+            tools["tbAdd"].PerformClick();
+            tools["tbAbort"].PerformClick();
+
+            Assert.Equal(1, TestHelpers.CloseDialogs(() =>
+            {
+                tools["tbDelete"].PerformClick();
+                form.SelectItem(Item(0));
+            }, DialogResult.Yes));
+
+            Assert.Equal("[Standard]", ((StringItem)Reloaded(0, 0, 0, 0)).Module.Text);
+        }
+
+        [Fact]
         public void PreviewLeavesTheMeasurementAsItIs()
         {
             MeasurementItem measurement = (MeasurementItem)Item(0, 0, 0, 0, 0);
