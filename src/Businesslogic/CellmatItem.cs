@@ -15,6 +15,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             set { mat = value; }
         }
 
+        /// <summary>
+        /// Equal by value, so that Mono's combo boxes find a module's own item in their lists.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is CellmatItem other && other.Mat == Mat;
+        }
+
+        public override int GetHashCode()
+        {
+            return Mat.GetHashCode();
+        }
+
         public string Text {
             get
             {

@@ -16,6 +16,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             set { tech = value; }
         }
 
+        /// <summary>
+        /// Equal by value, so that Mono's combo boxes find a module's own item in their lists.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is CelltechItem other && other.Tech == Tech;
+        }
+
+        public override int GetHashCode()
+        {
+            return Tech.GetHashCode();
+        }
+
         public string Text { 
             get  
             {

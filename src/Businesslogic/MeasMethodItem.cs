@@ -15,6 +15,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             set { met = value; }
         }
 
+        /// <summary>
+        /// Equal by value, so that Mono's combo boxes find a module's own item in their lists.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is MeasMethodItem other && other.Met == Met;
+        }
+
+        public override int GetHashCode()
+        {
+            return Met.GetHashCode();
+        }
+
         public string Text {
             get
             {
