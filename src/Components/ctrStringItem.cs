@@ -560,7 +560,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
                 if (mod.Text == edtModule.Text && mod != Item.Module)
                 {
                     e.Cancel = true;
-                    MessageBox.Show(Resources.Strings.MsgErrorNotUnique,"", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(Resources.Strings.MsgErrorNotUnique, edtModule.Text),"", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 }
             }
