@@ -1177,6 +1177,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         public override void Assign(BaseItem FromItem)
         {
             Nbr = (FromItem as MeasurementItem).Nbr;
+            MeasID = (FromItem as MeasurementItem).MeasID;
+            MeasurementText = (FromItem as MeasurementItem).MeasurementText;
             Remark = (FromItem as MeasurementItem).Remark;
             CustomerText = (FromItem as MeasurementItem).CustomerText;
             ObjectText = (FromItem as MeasurementItem).ObjectText;

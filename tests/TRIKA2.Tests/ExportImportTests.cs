@@ -110,6 +110,7 @@ namespace TRIKA2.Tests
                 {
                     Isc = 17.8, Uoc = 675, TemperatureDevice = 45, TemperatureUser = 25, TemperatureFlag = MeasurementConditionFlag.User,
                     CapturedStart = new DateTime(2024, 3, 15, 10, 5, 0, DateTimeKind.Utc), TRIKASN = "0005-1234", TRISENSN = "0008-0042", Remark = "leicht bewölkt",
+                    MeasID = "4711-" + name, MeasurementText = "Dach " + name,
                 };
                 m.RawData.Add(new RawData { Voltage = 0, Current = 17.8 });
                 m.RawData.Add(new RawData { Voltage = 675, Current = 0 });
@@ -184,8 +185,8 @@ namespace TRIKA2.Tests
                 StringItem s = (StringItem)c.Nodes[0].Nodes[0].Nodes[0];
                 Assert.Equal(new object[] { 18, 2, true, 12.0 }, new object[] { s.ModuleCount, s.StringCount, s.CableLossOn, s.CableLossLengthA });
                 MeasurementItem m = (MeasurementItem)s.Nodes[1];
-                Assert.Equal(new object[] { 17.8, 675.0, 25.0, MeasurementConditionFlag.User, "0005-1234", "leicht bewölkt", MeasurementSignatureTrust.Trusted },
-                    new object[] { m.Isc, m.Uoc, m.TemperatureUser, m.TemperatureFlag, m.TRIKASN, m.Remark, m.SigTrust });
+                Assert.Equal(new object[] { 17.8, 675.0, 25.0, MeasurementConditionFlag.User, "0005-1234", "leicht bewölkt", MeasurementSignatureTrust.Trusted, "4711-Abend", "Dach Abend" },
+                    new object[] { m.Isc, m.Uoc, m.TemperatureUser, m.TemperatureFlag, m.TRIKASN, m.Remark, m.SigTrust, m.MeasID, m.MeasurementText });
                 Assert.Equal(new DateTime(2024, 3, 15, 10, 5, 0, DateTimeKind.Utc), m.CapturedStart.ToUniversalTime());
                 Assert.Equal("0:17.8 675:0", string.Join(" ", m.RawData.Select(r => r.Voltage + ":" + r.Current)));
             }
