@@ -282,6 +282,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                                 MeasurementItem measitem = new MeasurementItem();
                                 measitem.Text = string.Format(Strings.NewMeasurement, (int)elmeas.Attribute("id"));
                                 measitem._id = stringitem.NextID++;
+                                measitem.SigTrust = Miritra.Zaltanex.TRI_KA_2.Businesslogic.MeasurementSignatureTrust.Untrusted;
                                 measitem.Nbr = (int)elmeas.Attribute("id");
 
                                 measitem.CapturedStart = measitem.CapturedEnd = (DateTime)elmeas.Element("datetime");
@@ -327,9 +328,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                                 }
                                 measitem.Isc = (double)elmeas.Element("isc");
                                 measitem.Uoc = (double)elmeas.Element("uoc");
-                                measitem.TRIKASN = string.Format("{0:D4}-{1:D4}", elmeas.Element("trikafd").Value, elmeas.Element("trikafn").Value);
+                                measitem.TRIKASN = string.Format("{0:D4}-{1:D4}", (int)elmeas.Element("trikafd"), (int)elmeas.Element("trikafn"));
                                 measitem.TRIKAPlace = elmeas.Element("trikaplace").Value;
-                                measitem.TRISENSN = string.Format("{0:D4}-{1:D4}", elmeas.Element("trisenfd").Value, elmeas.Element("trisenfn").Value);
+                                measitem.TRISENSN = string.Format("{0:D4}-{1:D4}", (int)elmeas.Element("trisenfd"), (int)elmeas.Element("trisenfn"));
                                 measitem.TRISENPlace = elmeas.Element("trisenplace").Value;
 
                                 foreach (XElement eldata in elmeas.Elements("raw"))

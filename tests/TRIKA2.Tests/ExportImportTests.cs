@@ -211,8 +211,8 @@ namespace TRIKA2.Tests
                     new object[] { clip.Isc, clip.Uoc, clip.TemperatureFlag, clip.TemperatureUser, clip.IrradiationMFlag, clip.IrradiationMUser, clip.TRIKASN, clip.TRISENSN, clip.TRIKAPlace, clip.RawData.Count });
                 StringItem str = (StringItem)loaded.Root.Nodes[0].Nodes[1].Nodes[0].Nodes[0].Nodes[0];
                 MeasurementItem ser = (MeasurementItem)str.Nodes[0];
-                Assert.Equal(new object[] { 20, 748.0, MeasurementConditionFlag.Device, MeasurementConditionFlag.User, 900.0, "0005-1234" },
-                    new object[] { str.ModuleCount, ser.Uoc, ser.TemperatureFlag, ser.IrradiationMFlag, ser.IrradiationMUser, ser.TRIKASN });
+                Assert.Equal(new object[] { 20, 748.0, MeasurementConditionFlag.Device, MeasurementConditionFlag.User, 900.0, "0005-1234", "0008-0042", MeasurementSignatureTrust.Untrusted },
+                    new object[] { str.ModuleCount, ser.Uoc, ser.TemperatureFlag, ser.IrradiationMFlag, ser.IrradiationMUser, ser.TRIKASN, ser.TRISENSN, ser.SigTrust });
             }
         }
 
