@@ -317,10 +317,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
       // chartMain.Visible.
       if (item != null)
       {
-        // Every call rebuilds the chart from scratch: titles and all points are cleared first.
+        // Every call rebuilds the chart from scratch: titles, the signature banner and all points
+        // are cleared first.
         chartMain.SuspendLayout();
         // remove Titles & Points
         chartMain.Titles.Clear();
+        chartMain.Annotations.Clear();
         chartMain.Series["serRaw"].Points.Clear();
         chartMain.Series["serSTC"].Points.Clear();
         chartMain.Series["serPUIraw"].Points.Clear();
