@@ -248,6 +248,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     {
                         this.wizardPages1.SelectedTab = this.tabPage5;
                     }
+                    else
                     {
                         this.wizardPages1.SelectedTab = this.tabPage6;
                     }
@@ -846,7 +847,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             {
                 BaseItem item = this.tvFile.SelectedNode.Tag as BaseItem;
                 TreePath path = this.WizardModel.GetPath(item.Parent);
-                TRIKAFileModel.RemoveItem(item);
+                if (item.EditState == BaseItem.ItemEditState.Added)
+                {
+                    TRIKAFileModel.RemoveItem(item);
+                }
+                else if (!this.deletedItems.Contains(item))
+                {
+                    // An item from the data folder stays in the tree, marked Removed, so that the
+                    // apply step removes it from FileModel; notSet first, as a renamed item is
+                    // Changed.
+                    item.EditState = BaseItem.ItemEditState.notSet;
+                    item.EditState = BaseItem.ItemEditState.Removed;
+                    this.deletedItems.Add(item);
+                }
                 TreeNodeAdv newNode = this.tvFile.FindNode(path);
                 if (newNode != null)
                 {
@@ -1223,8 +1236,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             foreach (BaseItem node in Root.Nodes)
             {
                 // The parent's index path is taken from the wizard model before any change is
-                // applied. It is only used when the parent has no ClonedFrom, meaning the parent
-                // itself was added in this wizard run.
+                // applied. It is only used when the parent has no ClonedFrom.
                 newPath = node.Parent.IndexPath();
                 switch (node.EditState)
                 {
@@ -1272,6 +1284,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                             newItem.Parent = parent;
                             newItem._id = parent.NextID++;
                             newItem.SaveToFile();
+                            // The node's children find the new item through ClonedFrom; index paths
+                            // no longer match once a sibling marked Removed has left FileModel.
+                            node.ClonedFrom = newItem;
                         }
                         else
                         {
@@ -1283,7 +1298,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                         oldItem = node.ClonedFrom;
                         if (oldItem != null)
                         {
+                            // The parent's index is written again without the item, as the main
+                            // window does after a delete.
+                            BaseItem oldParent = oldItem.Parent;
                             TRIKAFileModel.RemoveItem(oldItem);
+                            oldParent.SaveToFile();
                         }
                         else
                         {
@@ -1308,7 +1327,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     worker.ReportProgress(this.applyChanged, node.Text);
                     // The recursion runs after the node's own change. Parents are therefore
                     // handled before their children, so a child of a freshly added parent can find
-                    // that parent through the FileModel lookup by path.
+                    // that parent through its ClonedFrom.
                     this.ApplyChanges(node, worker, e);
                 }
             }

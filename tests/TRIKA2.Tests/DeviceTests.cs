@@ -190,6 +190,43 @@ namespace TRIKA2.Tests
         }
 
         /// <summary>
+        /// Shows the wizard in file mode and goes to its tree page with the given files listed
+        /// on the file page, as after the user opened them.
+        /// </summary>
+        private static void ShowTreePage(wzdTRIKA wzd, params string[] files)
+        {
+            wzd.Show();
+            Field<RadioButton>(wzd, "rbTRIKA2").Checked = true;
+            Field<Button>(wzd, "btnNext").PerformClick();
+            foreach (string file in files)
+            {
+                Field<List<xmlTRIKAHeader>>(wzd, "xmlHeaders").Add(new xmlTRIKAHeader { Filename = file, Selected = true });
+            }
+            Field<TabControl>(wzd, "wizardPages1").SelectedTab = Field<TabPage>(wzd, "tabPage4");
+        }
+
+        /// <summary>
+        /// Clicks Next on the summary page and runs the apply until the wizard closes (at most
+        /// 10 s). The apply worker reports back to this thread, as to the program's UI thread
+        /// (Mono's own context would send to the thread that used it first).
+        /// </summary>
+        private static void Finish(wzdTRIKA wzd)
+        {
+            PostedCalls posted = new PostedCalls();
+            SynchronizationContext.SetSynchronizationContext(posted);
+            Field<Button>(wzd, "btnNext").PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!wzd.IsDisposed && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                while (posted.Calls.TryDequeue(out Action call))
+                {
+                    call();
+                }
+            }
+        }
+
+        /// <summary>
         /// File mode of the wizard with a log CSV file: read, assigned to a string, applied; the
         /// measurement is in the data tree and in its .TRM file.
         /// </summary>
@@ -213,13 +250,7 @@ namespace TRIKA2.Tests
                     {
                         Assert.Equal(0, TestHelpers.CloseDialogs(() =>
                         {
-                            wzd.Show();
-                            Field<RadioButton>(wzd, "rbTRIKA2").Checked = true;
-                            Field<Button>(wzd, "btnNext").PerformClick();
-                            // What the file page lists after the user opened the file
-                            Field<List<xmlTRIKAHeader>>(wzd, "xmlHeaders").Add(new xmlTRIKAHeader { Filename = Path.Combine(Data, "log.csv"), Selected = true });
-                            Field<TabControl>(wzd, "wizardPages1").SelectedTab = Field<TabPage>(wzd, "tabPage4");
-
+                            ShowTreePage(wzd, Path.Combine(Data, "log.csv"));
                             TreeViewAdv tvFile = Field<TreeViewAdv>(wzd, "tvFile");
                             TreeViewAdv tvTRIKA = Field<TreeViewAdv>(wzd, "tvTRIKA");
                             TRIKAFileModel files = (TRIKAFileModel)tvFile.Model;
@@ -228,20 +259,7 @@ namespace TRIKA2.Tests
                             tvTRIKA.SelectedNode = tvTRIKA.FindNode(read.GetPath(read.FindNode("M2", typeof(MeasurementItem))));
                             Field<Button>(wzd, "btnMoveLeft").PerformClick();
                             Field<Button>(wzd, "btnNext").PerformClick();
-                            // The apply worker reports back to this thread, as to the program's UI
-                            // thread (Mono's own context would send to the thread that used it first).
-                            PostedCalls posted = new PostedCalls();
-                            SynchronizationContext.SetSynchronizationContext(posted);
-                            Field<Button>(wzd, "btnNext").PerformClick();
-                            DateTime end = DateTime.Now.AddSeconds(10);
-                            while (!wzd.IsDisposed && DateTime.Now < end)
-                            {
-                                Application.DoEvents();
-                                while (posted.Calls.TryDequeue(out Action call))
-                                {
-                                    call();
-                                }
-                            }
+                            Finish(wzd);
                         }));
                         Assert.True(wzd.IsDisposed);
                     }
@@ -260,6 +278,95 @@ namespace TRIKA2.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
                 SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        /// <summary>
+        /// A data folder with Kunde / Dach / WR 1 / S1 holding the measurement M1 of
+        /// measurement.xml; gives the path of M1's file.
+        /// </summary>
+        private static string SaveMeasurement(string dir)
+        {
+            TRIKAFileModel model = new TRIKAFileModel { BaseDir = dir, Drive = "HD" };
+            TRIKAFileModel.SetupEmptyModel(model);
+            StringItem s1 = new StringItem("S1", true, new InstallationItem("WR 1", true, new ObjectItem("Dach", true, new CustomerItem("Kunde", true, model.Root.Nodes[0]))));
+            string file = s1.GetOrAddChildItem(TRIKAXMLReader.GetXMLMeasurement(Path.Combine(Data, "measurement.xml"))).Path;
+            model.SaveAll();
+            return file;
+        }
+
+        /// <summary>
+        /// On the wizard's tree page: M1 selected in the data tree, Löschen, Next to the summary
+        /// page.
+        /// </summary>
+        private static void DeleteM1(wzdTRIKA wzd)
+        {
+            ShowTreePage(wzd);
+            TreeViewAdv tvFile = Field<TreeViewAdv>(wzd, "tvFile");
+            TRIKAFileModel files = (TRIKAFileModel)tvFile.Model;
+            tvFile.SelectedNode = tvFile.FindNode(files.GetPath(files.FindNode("M1", typeof(MeasurementItem))));
+            Field<ToolStripButton>(wzd, "tbDeleteFileNode").PerformClick();
+            Field<Button>(wzd, "btnNext").PerformClick();
+        }
+
+        [Fact]
+        public void MeasurementDeletedInTheWizardIsRemovedOnFinishAfterJa()
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            try
+            {
+                using (TempDir dir = new TempDir())
+                {
+                    string file = SaveMeasurement(dir.Path);
+                    TRIKAFileModel model = TestHelpers.LoadModel(dir.Path);
+
+                    using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
+                    {
+                        Assert.Equal(1, TestHelpers.CloseDialogs(() =>
+                        {
+                            DeleteM1(wzd);
+                            Finish(wzd);
+                        }, DialogResult.Yes));
+                        Assert.True(wzd.IsDisposed);
+                    }
+
+                    Assert.Empty(model.FindNode("S1", typeof(StringItem)).Nodes);
+                    Assert.Empty(TestHelpers.LoadModel(dir.Path).FindNode("S1", typeof(StringItem)).Nodes);
+                    Assert.False(File.Exists(file));
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        /// <summary>
+        /// Nein to the confirmation stays on the summary page; the wizard then cancelled leaves
+        /// the measurement as it was.
+        /// </summary>
+        [Fact]
+        public void NeinToTheDeleteStaysOnTheSummaryAndKeepsTheMeasurement()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                string file = SaveMeasurement(dir.Path);
+                TRIKAFileModel model = TestHelpers.LoadModel(dir.Path);
+
+                using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
+                {
+                    Assert.Equal(1, TestHelpers.CloseDialogs(() =>
+                    {
+                        DeleteM1(wzd);
+                        Field<Button>(wzd, "btnNext").PerformClick();
+                    }, DialogResult.No));
+                    Assert.Same(Field<TabPage>(wzd, "tabPage5"), Field<TabControl>(wzd, "wizardPages1").SelectedTab);
+                    Field<Button>(wzd, "btnCancel").PerformClick();
+                }
+
+                Assert.Single(model.FindNode("S1", typeof(StringItem)).Nodes);
+                Assert.Single(TestHelpers.LoadModel(dir.Path).FindNode("S1", typeof(StringItem)).Nodes);
+                Assert.True(File.Exists(file));
             }
         }
     }
