@@ -120,7 +120,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                                             Strings.MsgConfDeleteItemCaption,
                                             MessageBoxButtons.YesNo,
                                             MessageBoxIcon.Question) == DialogResult.No)
+                        {
                             wizardPages1.SelectedTab = tabPage2;
+                            break;
+                        }
                     wizardPages1.SelectedTab = tabPage3;
                     break;
                 case 3:
@@ -152,7 +155,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     {
                         if (ReadFile() == false)
                         {
-                            wizardPages1.SelectedTab = tabPage0;
+                            // Deferred until this handler has returned: Mono does not show a
+                            // page selected inside the TabControl's own Selected event.
+                            BeginInvoke(new MethodInvoker(delegate { wizardPages1.SelectedTab = tabPage0; }));
                             // This break leaves the switch. The using block still disposes the
                             // hourglass, and the tree expansion below is skipped.
                             break;
@@ -352,7 +357,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             {
                 BaseItem delItem = tvFile.SelectedNode.Tag as BaseItem;
                 TreePath focusPath = WizardModel.GetPath(delItem.Parent);
-                TRIKAFileModel.RemoveItem(delItem);
+                if (delItem.EditState == BaseItem.ItemEditState.Added)
+                    TRIKAFileModel.RemoveItem(delItem);
+                else if (!deletedItems.Contains(delItem))
+                {
+                    // An item from the data folder stays in the tree, marked Removed, so that
+                    // ApplyChanges removes it from FileModel; notSet first, as a renamed item is
+                    // Changed.
+                    delItem.EditState = BaseItem.ItemEditState.notSet;
+                    delItem.EditState = BaseItem.ItemEditState.Removed;
+                    deletedItems.Add(delItem);
+                }
 
                 TreeNodeAdv newNode = tvFile.FindNode(focusPath);
                 if (newNode != null)
@@ -741,8 +756,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             foreach (BaseItem srcNode in Root.Nodes)
             {
                 // Taken before this node is processed. It is the fallback lookup for an added node
-                // whose parent has no ClonedFrom, which is the case when that parent was itself
-                // added earlier in this pass.
+                // whose parent has no ClonedFrom.
                 List<int> parentIndices = srcNode.Parent.IndexPath();
                 BaseItem dstNode;
                 switch (srcNode.EditState)
@@ -781,6 +795,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                             dstNode.Parent = parent;
                             dstNode._id = parent.NextID++;
                             dstNode.SaveToFile();
+                            // The node's children find the new item through ClonedFrom; index paths
+                            // no longer match once a sibling marked Removed has left FileModel.
+                            srcNode.ClonedFrom = dstNode;
                         }
                         else
                             throw new Exception("Parent not found");
@@ -789,7 +806,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                         applyChanged ++;
                         dstNode = srcNode.ClonedFrom;
                         if (dstNode != null)
+                        {
+                            // The parent's index is written again without the item, as the main
+                            // window does after a delete.
+                            BaseItem dstParent = dstNode.Parent;
                             TRIKAFileModel.RemoveItem(dstNode);
+                            dstParent.SaveToFile();
+                        }
                         else
                             throw new Exception("Item not found");
                         break;
