@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -33,19 +32,6 @@ namespace TRIKA2.Tests
     {
         private static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
         private static readonly string Image = Path.Combine(Data, "device-image.xml");
-
-        /// <summary>
-        /// Keeps the calls posted to it until the test thread runs them.
-        /// </summary>
-        internal class PostedCalls : SynchronizationContext
-        {
-            public readonly ConcurrentQueue<Action> Calls = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Calls.Enqueue(() => d(state));
-            }
-        }
 
         private static T Field<T>(object o, string name)
         {
@@ -206,23 +192,11 @@ namespace TRIKA2.Tests
 
         /// <summary>
         /// Clicks Next on the summary page and runs the apply until the wizard closes (at most
-        /// 10 s). The apply worker reports back to this thread, as to the program's UI thread
-        /// (Mono's own context would send to the thread that used it first).
+        /// 10 s).
         /// </summary>
         private static void Finish(wzdTRIKA wzd)
         {
-            PostedCalls posted = new PostedCalls();
-            SynchronizationContext.SetSynchronizationContext(posted);
-            Field<Button>(wzd, "btnNext").PerformClick();
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!wzd.IsDisposed && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                while (posted.Calls.TryDequeue(out Action call))
-                {
-                    call();
-                }
-            }
+            TestHelpers.RunPosted(() => Field<Button>(wzd, "btnNext").PerformClick(), () => wzd.IsDisposed, 10);
         }
 
         /// <summary>
@@ -233,7 +207,6 @@ namespace TRIKA2.Tests
         public void CsvFileMeasurementIsAppliedToAString()
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            SynchronizationContext context = SynchronizationContext.Current;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             try
             {
@@ -276,7 +249,6 @@ namespace TRIKA2.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
-                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 
@@ -311,32 +283,24 @@ namespace TRIKA2.Tests
         [Fact]
         public void MeasurementDeletedInTheWizardIsRemovedOnFinishAfterJa()
         {
-            SynchronizationContext context = SynchronizationContext.Current;
-            try
+            using (TempDir dir = new TempDir())
             {
-                using (TempDir dir = new TempDir())
+                string file = SaveMeasurement(dir.Path);
+                TRIKAFileModel model = TestHelpers.LoadModel(dir.Path);
+
+                using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
                 {
-                    string file = SaveMeasurement(dir.Path);
-                    TRIKAFileModel model = TestHelpers.LoadModel(dir.Path);
-
-                    using (wzdTRIKA wzd = new wzdTRIKA { FileModel = model })
+                    Assert.Equal(1, TestHelpers.CloseDialogs(() =>
                     {
-                        Assert.Equal(1, TestHelpers.CloseDialogs(() =>
-                        {
-                            DeleteM1(wzd);
-                            Finish(wzd);
-                        }, DialogResult.Yes));
-                        Assert.True(wzd.IsDisposed);
-                    }
-
-                    Assert.Empty(model.FindNode("S1", typeof(StringItem)).Nodes);
-                    Assert.Empty(TestHelpers.LoadModel(dir.Path).FindNode("S1", typeof(StringItem)).Nodes);
-                    Assert.False(File.Exists(file));
+                        DeleteM1(wzd);
+                        Finish(wzd);
+                    }, DialogResult.Yes));
+                    Assert.True(wzd.IsDisposed);
                 }
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
+
+                Assert.Empty(model.FindNode("S1", typeof(StringItem)).Nodes);
+                Assert.Empty(TestHelpers.LoadModel(dir.Path).FindNode("S1", typeof(StringItem)).Nodes);
+                Assert.False(File.Exists(file));
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 using Aga.Controls.Tree;
@@ -29,20 +27,6 @@ namespace TRIKA2.Tests
     [Collection("Wizards")]
     public class ExportImportTests
     {
-        /// <summary>
-        /// Keeps what is posted to it for the test's own thread: Mono posts a BackgroundWorker's
-        /// progress and completion to the thread that first made a Windows Forms context.
-        /// </summary>
-        private class QueueContext : SynchronizationContext
-        {
-            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Posted.Enqueue(() => d(state));
-            }
-        }
-
         private static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -71,20 +55,7 @@ namespace TRIKA2.Tests
         /// </summary>
         private static void Finish(Form form)
         {
-            QueueContext context = new QueueContext();
-            SynchronizationContext old = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(context);
-            Next(form);
-            SynchronizationContext.SetSynchronizationContext(old);
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (form.Visible && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                if (context.Posted.TryDequeue(out Action posted))
-                {
-                    posted();
-                }
-            }
+            TestHelpers.RunPosted(() => Next(form), () => !form.Visible, 20);
             Assert.False(form.Visible);
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
@@ -31,13 +33,56 @@ namespace TRIKA2.Tests
     internal static class TestHelpers
     {
         /// <summary>
+        /// Keeps what is posted to it for the test's own thread: Mono posts a BackgroundWorker's
+        /// or WebClient's reports to the thread that first made a Windows Forms context.
+        /// </summary>
+        private class PostedCalls : SynchronizationContext
+        {
+            public readonly ConcurrentQueue<Action> Calls = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Calls.Enqueue(() => d(state));
+            }
+        }
+
+        /// <summary>
+        /// Runs start (which starts the asynchronous work) with a PostedCalls context, then runs
+        /// the calls posted back on this thread, as the program's UI thread would, until done or
+        /// the given seconds have passed.
+        /// </summary>
+        public static void RunPosted(Action start, Func<bool> done, int seconds)
+        {
+            PostedCalls posted = new PostedCalls();
+            SynchronizationContext old = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(posted);
+            try
+            {
+                start();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(old);
+            }
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                while (posted.Calls.TryDequeue(out Action call))
+                {
+                    call();
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs action and closes every modal window (message box) that opens meanwhile, with the
         /// answer given; gives how many were closed.
         /// </summary>
         public static int CloseDialogs(Action action, DialogResult answer = DialogResult.Cancel)
         {
             int closed = 0;
-            using (Timer timer = new Timer { Interval = 100 })
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {

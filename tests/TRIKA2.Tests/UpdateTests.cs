@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 
 using Ionic.Zip;
@@ -174,7 +173,6 @@ namespace TRIKA2.Tests
             using (HttpListener server = new HttpListener())
             {
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir.Path);
-                SynchronizationContext context = SynchronizationContext.Current;
                 try
                 {
                     TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -190,22 +188,9 @@ namespace TRIKA2.Tests
 
                     using (frmMain form = new frmMain(Path.Combine(dir.Path, "Data")))
                     {
-                        // the download reports back to this thread, as to the program's UI thread
-                        DeviceTests.PostedCalls posted = new DeviceTests.PostedCalls();
-                        SynchronizationContext.SetSynchronizationContext(posted);
                         // as Aktualisieren leaves it; the end of the download switches it off
                         Application.UseWaitCursor = true;
-                        TestHelpers.CloseDialogs(() =>
-                        {
-                            form.mnuVersionInfo_Click(null, null);
-                            DateTime end = DateTime.Now.AddSeconds(10);
-                            while (Application.UseWaitCursor && DateTime.Now < end)
-                            {
-                                Application.DoEvents();
-                                while (posted.Calls.TryDequeue(out Action call))
-                                    call();
-                            }
-                        }, DialogResult.Yes);
+                        TestHelpers.CloseDialogs(() => TestHelpers.RunPosted(() => form.mnuVersionInfo_Click(null, null), () => !Application.UseWaitCursor, 10), DialogResult.Yes);
                     }
 
                     Assert.Equal("setup", File.ReadAllText(Path.Combine(sw.Destination, "TRIKA2Setup.exe")));
@@ -213,7 +198,6 @@ namespace TRIKA2.Tests
                 finally
                 {
                     Application.UseWaitCursor = false;
-                    SynchronizationContext.SetSynchronizationContext(context);
                     Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
                 }
             }
