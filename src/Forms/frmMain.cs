@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 using Aga.Controls.Tree;
@@ -103,8 +105,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             pd.Line1 = Strings.MsgInfoUpdateCaption;
             pd.ShowDialog(ProgressDialog.PROGDLG.Modal, ProgressDialog.PROGDLG.AutoTime, ProgressDialog.PROGDLG.NoMinimize);
 
-            System.Net.WebClient web = new System.Net.WebClient();
-            web.Credentials = new System.Net.NetworkCredential("USERNAME_PLACEHOLDER", "PASSWORD_PLACEHOLDER");
+            WebClient web = new WebClient();
+            web.Credentials = new NetworkCredential("USERNAME_PLACEHOLDER", "PASSWORD_PLACEHOLDER");
             web.DownloadProgressChanged += (s, ev) =>
             {
                 if (pd.HasUserCancelled)
@@ -126,7 +128,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 }
                 try
                 {
-                    System.Diagnostics.Process.Start(fileName);
+                    Process.Start(fileName);
                 }
                 catch (Exception)
                 {
