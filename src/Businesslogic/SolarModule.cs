@@ -242,17 +242,25 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         }
 
         /// <summary>
-        /// Changes Met on the item held by this module; crystalline technologies get TRIKA1, every
-        /// other one STANDARD.
+        /// Raised by SetMeasureMethod; Windows Forms binding reads MeasureMethod again on an event
+        /// named after the property, so the bound combo box shows the new method.
+        /// </summary>
+        public event EventHandler MeasureMethodChanged;
+
+        /// <summary>
+        /// Gives this module a new item of its own, as the one it holds may be shared with the
+        /// combo box's list; crystalline technologies get TRIKA1, every other one STANDARD.
         /// </summary>
         public void SetMeasureMethod() {
             if (MeasureMethod != null && this.Celltech != null)
             {
                 if (this.Celltech.Tech == Miritra.Zaltanex.TRI_KA_2.Businesslogic.Celltech.ZELLENTYP_MONOKRISTALLIEN || 
                     this.Celltech.Tech == Miritra.Zaltanex.TRI_KA_2.Businesslogic.Celltech.ZELLENTYP_POLYKRISTALLIEN)
-                    MeasureMethod.Met = MeasMethod.TRIKA1;
+                    MeasureMethod = new MeasMethodItem() { Met = MeasMethod.TRIKA1 };
                 else
-                    MeasureMethod.Met = MeasMethod.STANDARD;
+                    MeasureMethod = new MeasMethodItem() { Met = MeasMethod.STANDARD };
+                if (MeasureMethodChanged != null)
+                    MeasureMethodChanged(this, EventArgs.Empty);
             }
 
         }
@@ -463,8 +471,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         }
 
         /// <summary>
-        /// FromItem must be a SolarModule. Item values are copied into this module's own items
-        /// rather than sharing them.
+        /// FromItem must be a SolarModule. Item values are copied into new items of this module's
+        /// own rather than sharing them, as the ones it holds may be the combo boxes' list entries.
         /// </summary>
         public override void Assign(BaseItem FromItem)
         {
@@ -480,9 +488,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             TK_Isc = (FromItem as SolarModule).TK_Isc;
             ModuleLength = (FromItem as SolarModule).ModuleLength;
             ModuleWidth = (FromItem as SolarModule).ModuleWidth;
-            Celltech.Tech = (FromItem as SolarModule).Celltech.Tech;
-            Cellmat.Mat = (FromItem as SolarModule).Cellmat.Mat;
-            MeasureMethod.Met = (FromItem as SolarModule).MeasureMethod.Met;
+            _celltech = new CelltechItem() { Tech = (FromItem as SolarModule).Celltech.Tech };
+            _cellmat = new CellmatItem() { Mat = (FromItem as SolarModule).Cellmat.Mat };
+            _measureMethod = new MeasMethodItem() { Met = (FromItem as SolarModule).MeasureMethod.Met };
             base.Assign(FromItem);
         }
 

@@ -686,8 +686,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
 
             // The module reference is shared with FromItem and the field is set directly, so no
-            // PropertyChanged handler is moved or attached and no change is signalled. The counts
-            // and cable values are copied the same way, without validation or events.
+            // PropertyChanged handler is moved or attached and no change is signalled. The counts,
+            // cable values and STC flag are copied the same way, without validation or events.
             module = (FromItem as StringItem).module;
             moduleCount = (FromItem as StringItem).moduleCount;
             stringCount = (FromItem as StringItem).stringCount;
@@ -697,6 +697,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             cableLossSize = (FromItem as StringItem).cableLossSize;
             cableLossResistivity = (FromItem as StringItem).cableLossResistivity;
             cableLossOn = (FromItem as StringItem).cableLossOn;
+            showSTC = (FromItem as StringItem).showSTC;
 
             base.Assign(FromItem);
         }

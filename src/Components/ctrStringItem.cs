@@ -129,11 +129,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
         {
             if (ModuleEditMode)
             {
-                DialogResult result = MessageBox.Show(Resources.Strings.MsgConfUnsavedData, Resources.Strings.MsgConfUnsavedDataC, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
+                DialogResult result = MessageBox.Show(Resources.Strings.MsgConfUnsavedData, string.Format(Resources.Strings.MsgConfUnsavedDataC, item.Module.Text), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                 switch (result)
                 {
-                    case DialogResult.Yes: return SaveCustom();
-                    case DialogResult.No: tbAbort_Click(this, null); return true;
+                    case DialogResult.Yes: tbAbort_Click(this, null); return true;
+                    case DialogResult.No: return SaveCustom();
                     default: return false;
                 }
             }

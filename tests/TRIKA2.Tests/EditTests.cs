@@ -29,9 +29,12 @@ namespace TRIKA2.Tests
             form = new frmMain(Path.Combine(dir.Path, "Data"));
         }
 
+        /// <summary>
+        /// A module still in edit mode asks about its changes while the panel is disposed.
+        /// </summary>
         public void Dispose()
         {
-            form.Dispose();
+            TestHelpers.CloseDialogs(form.Dispose);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             dir.Dispose();
         }
@@ -109,17 +112,27 @@ namespace TRIKA2.Tests
             Assert.Equal("Messung 1", Reloaded(0, 1, 0, 0, 0).Text);
         }
 
-        [Fact]
-        public void DeletingTheCustomModuleOfTheShownStringLeavesItTheStandardModule()
+        /// <summary>
+        /// The shown string's panel with a new custom module added (edit mode); gives its tool
+        /// strip's items.
+        /// </summary>
+        private ToolStripItemCollection AddCustomModule(out Control panel)
         {
             IOHelpers.CopyDirectory(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModDB")), new DirectoryInfo(SolarModules.DBPath));
             form.UpdateSolarModulesInMem();
             form.Show();
             form.SelectItem(Item(0, 0, 0, 0));
-            Control panel = form.Controls.Find("ctrStringItem1", true)[0];
+            panel = form.Controls.Find("ctrStringItem1", true)[0];
             ((ComboBox)panel.Controls.Find("cbxManufacturer", true)[0]).SelectedIndex = 1;
             ToolStripItemCollection tools = ((ToolStrip)panel.Controls.Find("toolStripModule", true)[0]).Items;
             tools["tbAdd"].PerformClick();
+            return tools;
+        }
+
+        [Fact]
+        public void DeletingTheCustomModuleOfTheShownStringLeavesItTheStandardModule()
+        {
+            ToolStripItemCollection tools = AddCustomModule(out _);
             tools["tbAbort"].PerformClick();
 
             Assert.Equal(1, TestHelpers.CloseDialogs(() =>
@@ -129,6 +142,26 @@ namespace TRIKA2.Tests
             }, DialogResult.Yes));
 
             Assert.Equal("[Standard]", ((StringItem)Reloaded(0, 0, 0, 0)).Module.Text);
+        }
+
+        /// <summary>
+        /// WriteValue stands for the Tab that validates each combo box.
+        /// </summary>
+        [Fact]
+        public void CellTechnologyGivesTheModuleItsMeasuringMethodAndLeavesTheMethodListAsItIs()
+        {
+            AddCustomModule(out Control panel);
+            ComboBox method = (ComboBox)panel.Controls.Find("cbxMeasMethod", true)[0];
+            ComboBox tech = (ComboBox)panel.Controls.Find("cbxCellTech", true)[0];
+
+            method.SelectedIndex = 1;
+            method.DataBindings[0].WriteValue();
+            tech.SelectedItem = new CelltechItem { Tech = Celltech.ZELLENTYP_MONOKRISTALLIEN };
+            tech.DataBindings[0].WriteValue();
+
+            Assert.Equal(MeasMethod.TRIKA1, ((StringItem)Item(0, 0, 0, 0)).Module.MeasureMethod.Met);
+            Assert.Equal(2, method.SelectedIndex);
+            Assert.Equal("NotSet,STANDARD,TRIKA1", string.Join(",", method.Items.Cast<MeasMethodItem>().Select(m => m.Met)));
         }
 
         [Fact]

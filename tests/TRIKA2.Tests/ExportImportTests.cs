@@ -65,7 +65,8 @@ namespace TRIKA2.Tests
         }
 
         /// <summary>
-        /// Customer A with one object, installation, string and two measurements; customer B.
+        /// Customer A with one object, installation, string (on a thin-film module, registered in
+        /// the module catalogue) and two measurements; customer B.
         /// </summary>
         private static TRIKAFileModel Source(string dir)
         {
@@ -74,7 +75,9 @@ namespace TRIKA2.Tests
             CustomerItem a = new CustomerItem("Kunde A", true, model.Root.Nodes[0]) { Contact = "Hafenstr. 5" };
             new ObjectItem("Kühlhaus", true, new CustomerItem("Kunde B", true, model.Root.Nodes[0]));
             InstallationItem inst = new InstallationItem("WR 1", true, new ObjectItem("Dach Süd", true, a));
-            StringItem str = new StringItem("String 1", true, inst) { ModuleCount = 18, StringCount = 2, CableLossOn = true, CableLossLengthA = 12 };
+            SolarModule thinFilm = new SolarModule("DS 100", false, new Manufacturer("Dünnschicht", false, SolarModules.Instance)) { Manufacturer = "Dünnschicht" };
+            thinFilm.Celltech.Tech = Celltech.ZELLENTYP_DUENNFILM;
+            StringItem str = new StringItem("String 1", true, inst) { Module = thinFilm, ShowSTC = true, ModuleCount = 18, StringCount = 2, CableLossOn = true, CableLossLengthA = 12 };
             foreach (string name in new[] { "Mittag", "Abend" })
             {
                 MeasurementItem m = new MeasurementItem(name, true, str)
@@ -154,7 +157,7 @@ namespace TRIKA2.Tests
                 CustomerItem c = (CustomerItem)loaded.Root.Nodes[0].Nodes[0];
                 Assert.Equal("Hafenstr. 5", c.Contact);
                 StringItem s = (StringItem)c.Nodes[0].Nodes[0].Nodes[0];
-                Assert.Equal(new object[] { 18, 2, true, 12.0 }, new object[] { s.ModuleCount, s.StringCount, s.CableLossOn, s.CableLossLengthA });
+                Assert.Equal(new object[] { 18, 2, true, 12.0, true }, new object[] { s.ModuleCount, s.StringCount, s.CableLossOn, s.CableLossLengthA, s.ShowSTC });
                 MeasurementItem m = (MeasurementItem)s.Nodes[1];
                 Assert.Equal(new object[] { 17.8, 675.0, 25.0, MeasurementConditionFlag.User, "0005-1234", "leicht bewölkt", MeasurementSignatureTrust.Trusted, "4711-Abend", "Dach Abend" },
                     new object[] { m.Isc, m.Uoc, m.TemperatureUser, m.TemperatureFlag, m.TRIKASN, m.Remark, m.SigTrust, m.MeasID, m.MeasurementText });
