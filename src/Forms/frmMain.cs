@@ -149,9 +149,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// </summary>
         private BaseItem shownItem;
 
+        /// <summary>
+        /// Selecting the shown item again asks nothing; when its changes are not saved or
+        /// discarded, the selection goes back to it.
+        /// </summary>
         private void tvData_SelectionChanged(object sender, EventArgs e)
         {
-            SaveShownItem();
+            if (SelectedItem == shownItem)
+                return;
+            if (!SaveShownItem())
+            {
+                SelectItem(shownItem);
+                return;
+            }
             shownItem = SelectedItem;
             ctrChart1.Item = shownItem;
             ctrRootItem1.Visible = shownItem is RootItem;
@@ -168,12 +178,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 ctrMeasurmentItem1.Item = (MeasurementItem)shownItem;
         }
 
-        internal void SaveShownItem()
+        /// <summary>
+        /// False when the user cancels the question about a module's changes or they fail
+        /// validation; the item is then left as it is.
+        /// </summary>
+        internal bool SaveShownItem()
         {
-            if (shownItem is StringItem)
-                ctrStringItem1.AskSaveChanges();
+            if (shownItem is StringItem && !ctrStringItem1.AskSaveChanges())
+                return false;
             if (shownItem != null && shownItem.Parent != null && shownItem.EditState != BaseItem.ItemEditState.notSet)
                 shownItem.SaveToFile();
+            return true;
         }
 
         /// <summary>
@@ -188,7 +203,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            SaveShownItem();
+            if (!SaveShownItem())
+                e.Cancel = true;
             base.OnFormClosing(e);
         }
 
@@ -268,9 +284,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         private void tvData_DragDrop(object sender, DragEventArgs e)
         {
             BaseItem target = DropTarget(e, out BaseItem item);
-            if (target != null)
+            if (target != null && SaveShownItem())
             {
-                SaveShownItem();
                 shownItem = null;
                 TRIKAFileModel.MoveItem(item, target);
                 SelectItem(item);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
+using Aga.Controls.Tree;
 using Microsoft.Reporting.WinForms;
 using Miritra.Zaltanex.TRI_KA_2.Businesslogic;
 using Miritra.Zaltanex.TRI_KA_2.Components;
@@ -142,6 +143,19 @@ namespace TRIKA2.Tests
             }, DialogResult.Yes));
 
             Assert.Equal("[Standard]", ((StringItem)Reloaded(0, 0, 0, 0)).Module.Text);
+        }
+
+        [Fact]
+        public void CancelToTheUnsavedModuleQuestionKeepsTheStringShownInEditModeAndTheWindowOpen()
+        {
+            AddCustomModule(out Control panel);
+
+            Assert.Equal(1, TestHelpers.CloseDialogs(() => form.SelectItem(Item(0))));
+
+            Assert.Same(Item(0, 0, 0, 0), ((TreeViewAdv)form.Controls.Find("tvData", true)[0]).SelectedNode.Tag);
+            Assert.True(((ctrStringItem)panel).ModuleEditMode);
+            Assert.Equal(1, TestHelpers.CloseDialogs(form.Close));
+            Assert.True(form.Visible);
         }
 
         /// <summary>
