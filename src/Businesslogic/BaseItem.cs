@@ -734,8 +734,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         /// </summary>
         public virtual void LoadFromFile()
         {
-            // Index des Parents laden
-            Parent.LoadIndex();
+            // Index des Parents laden; its entries replace the children it holds, this item included
+            BaseItem parent = Parent;
+            parent.Nodes.Clear();
+            parent.LoadIndex();
             EditState = ItemEditState.notSet;
         }
 

@@ -12,8 +12,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
     class GUIHelpers
     {
         /// <summary>
-        /// Opens the file, decodes it and closes the stream before returning, so the file on disk
-        /// is not held open afterwards.
+        /// Opens the file, decodes it into a copy that does not need the stream and closes the
+        /// stream before returning, so the file on disk is not held open afterwards.
         /// </summary>
         public static Image ImageFromFileReleaseHandle(string filename)
         {
@@ -22,7 +22,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read); // Open file stream
 
-                return Image.FromStream(fileStream); // Load image
+                using (Image image = Image.FromStream(fileStream)) // Load image
+                {
+                    return new Bitmap(image);
+                }
             }
             finally
             {

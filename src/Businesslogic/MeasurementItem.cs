@@ -808,7 +808,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         {
             for (int i = RawData.Count - 1; i > 0; i--)
             {
-                if (VoltageRaw(i) > atU)
+                if (VoltageRaw(i) > atU && VoltageRaw(i - 1) <= atU)
                 {
                     double u1 = VoltageRaw(i - 1);
                     double u2 = VoltageRaw(i);
@@ -828,7 +828,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                         return (i2 + i1) / 2.0;
                     }
 
-                    double alpha = (i2 - i1) / (u1 - u2) * Math.PI / 180;
+                    double alpha = Math.Atan((i2 - i1) / (u1 - u2));
                     return i1 + (u1 - atU) * Math.Tan(alpha);
                 }
             }
@@ -839,7 +839,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         {
             for (int i = RawData.Count - 1; i > 0; i--)
             {
-                if (VoltageSTC(i) > atU)
+                if (VoltageSTC(i) > atU && VoltageSTC(i - 1) <= atU)
                 {
                     double u1 = VoltageSTC(i - 1);
                     double u2 = VoltageSTC(i);
@@ -859,7 +859,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                         return (i2 + i1) / 2.0;
                     }
 
-                    double alpha = (i2 - i1) / (u1 - u2) * Math.PI / 180;
+                    double alpha = Math.Atan((i2 - i1) / (u1 - u2));
                     return i1 + (u1 - atU) * Math.Tan(alpha);
                 }
             }

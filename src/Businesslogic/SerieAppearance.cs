@@ -418,54 +418,53 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
      /// <param name="mnuSerie">Menu</param>
      internal void UnRegisterMenu(ToolStripDropDownItem mnuSerie)
      {
-       // Each list is scanned for items whose Container is the given menu. Removing from a List
-       // while a foreach runs over it throws InvalidOperationException on the next step, so a
-       // single match per list is as far as the loop gets.
-       foreach (ToolStripItem m in MenuItems)
+       // Each list is scanned, over a copy so items can be removed, for the menu itself and the
+       // items it holds.
+       foreach (ToolStripItem m in MenuItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m == mnuSerie || m.OwnerItem == mnuSerie)
          {
            MenuItems.Remove(m);
          }
        }
-       foreach (ToolStripMenuItem m in VisibleItems)
+       foreach (ToolStripMenuItem m in VisibleItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m == mnuSerie || m.OwnerItem == mnuSerie)
          {
            VisibleItems.Remove(m);
          }
        }
-       foreach (ToolStripComboBox m in LineColorItems)
+       foreach (ToolStripComboBox m in LineColorItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m.OwnerItem == mnuSerie)
          {
            LineColorItems.Remove(m);
          }
        }
-       foreach (ToolStripComboBox m in LineWithItems)
+       foreach (ToolStripComboBox m in LineWithItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m.OwnerItem == mnuSerie)
          {
            LineWithItems.Remove(m);
          }
        }
-       foreach (ToolStripComboBox m in MarkerItems)
+       foreach (ToolStripComboBox m in MarkerItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m.OwnerItem == mnuSerie)
          {
            MarkerItems.Remove(m);
          }
        }
-       foreach (ToolStripComboBox m in MarkerColorItems)
+       foreach (ToolStripComboBox m in MarkerColorItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m.OwnerItem == mnuSerie)
          {
            MarkerColorItems.Remove(m);
          }
        }
-       foreach (ToolStripComboBox m in MarkerSizeItems)
+       foreach (ToolStripComboBox m in MarkerSizeItems.ToArray())
        {
-         if (m.Container == mnuSerie)
+         if (m.OwnerItem == mnuSerie)
          {
            MarkerSizeItems.Remove(m);
          }
@@ -759,11 +758,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
          //draw color rectangle
          ColorItem cItem = (sender as ComboBox).Items[e.Index] as ColorItem;
-         // A new brush is created on every paint.
-         SolidBrush b = new SolidBrush(cItem.Color);
-         // The swatch is 20x15 pixels, 5 pixels in from the left. The text starts at 30, which
-         // leaves a 5-pixel gap after the swatch.
-         e.Graphics.FillRectangle(b, e.Bounds.Left + 5, e.Bounds.Top + 1, 20, 15);
+         // A new brush is created on every paint and disposed after it.
+         using (SolidBrush b = new SolidBrush(cItem.Color))
+         {
+           // The swatch is 20x15 pixels, 5 pixels in from the left. The text starts at 30, which
+           // leaves a 5-pixel gap after the swatch.
+           e.Graphics.FillRectangle(b, e.Bounds.Left + 5, e.Bounds.Top + 1, 20, 15);
+         }
          // The text uses the highlight colour when selected, so it stays readable on the selection
          // background.
          Brush f = e.State.HasFlag(DrawItemState.Selected) ? System.Drawing.SystemBrushes.HighlightText : System.Drawing.SystemBrushes.WindowText;

@@ -398,7 +398,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
         /// <summary>
         /// Walks from the high-current end toward index 0 and interpolates on the first segment
-        /// whose voltage exceeds atU; returns 0 when none does.
+        /// whose lower-index point's voltage exceeds atU, the one holding atU; returns 0 when none
+        /// does.
         /// </summary>
         internal double Get_I_STC_at(double atU)
         {
@@ -406,7 +407,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 for (int i = 99; i > 0; i--)
                 {
-                    if (VoltageSTCIdeal[i] > atU)
+                    if (VoltageSTCIdeal[i - 1] > atU)
                     {
                         double Ui = VoltageSTCIdeal[i - 1];
                         double Uip1 = VoltageSTCIdeal[i];
@@ -418,7 +419,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                         // Equal voltages would make the slope infinite; the average is used.
                         if (Uip1 == Ui) return (Iip1 + Ii) / 2; // point i and point i+1 on y axis
 
-                        double Alpha = ((Iip1 - Ii) / (Ui - Uip1)) * Math.PI / 180; // /180 for deg =>  Math.Tan requierd radians
+                        double Alpha = Math.Atan((Iip1 - Ii) / (Ui - Uip1)); // angle of the segment, Math.Tan gives its slope back
                         return Ii + (Ui - atU) * Math.Tan(Alpha);
 
                     }

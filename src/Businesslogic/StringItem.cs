@@ -274,8 +274,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             get 
             {
                 // Guards against dividing by zero nominal power. Without a checked measurement
-                // PowerSTC is 0, so this shows -100.0 %.
-                if (Module.Pmpp > 0)
+                // there is no deviation to show.
+                if (Module.Pmpp > 0 && CheckedChild != null)
                 {
                     // Relative deviation of measured STC power from nominal, e.g. (9500 − 10000) /
                     // 10000 × 100 = -5.0 %.
@@ -352,9 +352,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 if (CableLossOn)
                 {
                     // Cable resistance R = (LA + LB) × ρ / A, e.g. (50 m + 50 m) × 0.0175 Ωmm²/m /
-                    // 4 mm² ≈ 0.44 Ω. F0 rounds that to "0 Ω", and a CableLossSize of 0 gives
-                    // infinity.
-                    return String.Format("{0:F0} Ω", ((CableLossLengthA + CableLossLengthB) * CableLossResistivity / CableLossSize));
+                    // 4 mm² ≈ 0.44 Ω. A CableLossSize of 0 gives infinity.
+                    return String.Format("{0:F2} Ω", ((CableLossLengthA + CableLossLengthB) * CableLossResistivity / CableLossSize));
                 }
                 else
                 {
@@ -367,10 +366,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         {
             get
             {
-                if (CableLossOn)
+                if (CableLossOn && CheckedChild != null)
                 {
-                    // Voltage drop R × Impp at STC, e.g. 0.4375 Ω × 8 A = 3.5 V. This throws when
-                    // no measurement is checked, because CheckedChild is null.
+                    // Voltage drop R × Impp at STC, e.g. 0.4375 Ω × 8 A = 3.5 V.
                     return String.Format("{0:F1} V", ((CableLossLengthA + CableLossLengthB) * CableLossResistivity / CableLossSize) * CheckedChild.Impp_STC);
                 }
                 else
@@ -491,12 +489,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         {
             get 
             {
-                if (CheckedChild != null)
+                if (CheckedChild != null && PowerNom > 0)
                 {
-                    // The sign is opposite to DeviationIdeal_str: nominal minus measured, divided
-                    // by the measured value. This yields infinity or NaN when the checked
-                    // measurement's Power_STC is 0.
-                    return ((PowerNom - PowerSTC) / PowerSTC) * 100.0;
+                    // As DeviationIdeal_str: measured minus nominal, divided by the nominal value.
+                    return ((PowerSTC - PowerNom) / PowerNom) * 100.0;
                 }
                 else
                 {
@@ -686,9 +682,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
 
             // The module reference is shared with FromItem and the field is set directly, so no
-            // PropertyChanged handler is moved or attached and no change is signalled. The counts,
+            // change is signalled; the PropertyChanged handler moves to the new module. The counts,
             // cable values and STC flag are copied the same way, without validation or events.
+            module.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(module_PropertyChanged);
             module = (FromItem as StringItem).module;
+            module.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(module_PropertyChanged);
             moduleCount = (FromItem as StringItem).moduleCount;
             stringCount = (FromItem as StringItem).stringCount;
 

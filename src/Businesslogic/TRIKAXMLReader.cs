@@ -64,8 +64,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 measitem.InstallationText = el.Element(ns + "installation").Value;
                 measitem.StringText = el.Element(ns + "string").Value;
 
-                measitem.TRIKASN = string.Format("{0:D4}-{1:D4}", el.Element(ns + "TRIKAFabrDate").Value, el.Element(ns + "TRIKAFabrNbr").Value);
-                measitem.TRISENSN = string.Format("{0:D4}-{1:D4}", el.Element(ns + "TRISENFabrDate").Value, el.Element(ns + "TRISENFabrNbr").Value);
+                measitem.TRIKASN = string.Format("{0:D4}-{1:D4}", (int)el.Element(ns + "TRIKAFabrDate"), (int)el.Element(ns + "TRIKAFabrNbr"));
+                measitem.TRISENSN = string.Format("{0:D4}-{1:D4}", (int)el.Element(ns + "TRISENFabrDate"), (int)el.Element(ns + "TRISENFabrNbr"));
                 measitem.Isc = (double)el.Element(ns + "Isc");
                 measitem.Uoc = (double)el.Element(ns + "Uoc");
 
@@ -135,6 +135,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             catch (Exception e)
             {
                 MessageBox.Show(string.Format(Strings.MsgErrorReadXMLFile + e.Message, filename));
+            }
+            finally
+            {
+                xmlreader.Close();
+                textreader.Close();
             }
             return null;
         }        

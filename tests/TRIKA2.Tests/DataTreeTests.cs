@@ -39,6 +39,9 @@ namespace TRIKA2.Tests
                 Assert.Equal(20, s.ModuleCount);
                 Assert.Equal(2, s.StringCount);
                 Assert.Equal(2, loaded.Root.Nodes[0].NextID);
+
+                loaded.Root.Nodes[0].Nodes[1].LoadFromFile();
+                Assert.Equal(new[] { "Kunde A", "Kunde B" }, loaded.Root.Nodes[0].Nodes.Select(n => n.Text));
             }
         }
 

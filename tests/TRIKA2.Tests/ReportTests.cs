@@ -203,6 +203,49 @@ namespace TRIKA2.Tests
                 main.ChartAreas["All"].AxisY.Interval, main.ChartAreas["All"].AxisY.Maximum });
         }
 
+        [Fact]
+        public void CurrentAtAVoltageIsInterpolatedBetweenThePointsAroundIt()
+        {
+            MeasurementItem m = Measurement(dir.Path, Module());
+            SolarModule module = ((StringItem)m.Parent).Module;
+
+            Assert.Equal((m.RawData[11].Current + m.RawData[12].Current) / 2, m.Get_I_at((m.VoltageRaw(11) + m.VoltageRaw(12)) / 2), 6);
+            Assert.Equal((m.CurrentSTC(11) + m.CurrentSTC(12)) / 2, m.Get_I_STC_at((m.VoltageSTC(11) + m.VoltageSTC(12)) / 2), 6);
+            Assert.Equal((module.CurrentSTCIdeal[50] + module.CurrentSTCIdeal[51]) / 2,
+                ((StringItem)m.Parent).Get_I_STC_at((module.VoltageSTCIdeal[50] + module.VoltageSTCIdeal[51]) / 2), 6);
+        }
+
+        [Fact]
+        public void StringWithCableLossAndNoTickedMeasurementHasNoCableVoltageDrop()
+        {
+            MeasurementItem m = Measurement(dir.Path, Module());
+            StringItem str = (StringItem)m.Parent;
+            str.CableLossOn = true;
+            m.IsChecked = false;
+
+            Assert.Equal(Miritra.Zaltanex.TRI_KA_2.Resources.Strings.NA, str.CL_ULCable_str);
+        }
+
+        /// <summary>
+        /// A menu taken off a series no longer follows the changes made in another of its menus.
+        /// </summary>
+        [Fact]
+        public void UnregisteredSeriesMenuIsLeftAsItIs()
+        {
+            SerieAppearance serie = new ctrChart().RawSerie;
+            ToolStripDropDownButton gone = new ToolStripDropDownButton(), kept = new ToolStripDropDownButton();
+            new ToolStrip().Items.AddRange(new ToolStripItem[] { gone, kept });
+            serie.RegisterMenu(gone);
+            serie.RegisterMenu(kept);
+            int width = serie.LineWidth;
+
+            serie.UnRegisterMenu(gone);
+            kept.DropDownItems.OfType<ToolStripComboBox>().ElementAt(1).SelectedIndex = width % 12;
+
+            Assert.Equal(width - 1, gone.DropDownItems.OfType<ToolStripComboBox>().ElementAt(1).SelectedIndex);
+            serie.LineWidth = width;
+        }
+
         [Theory]
         [InlineData(4, "rpCustomer", null)]
         [InlineData(4, "rpString", "Select Measurment or String Item for Report")]
