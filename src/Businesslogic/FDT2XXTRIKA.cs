@@ -109,8 +109,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
 
         private void Disconnect()
         {
-            // The reader is stopped before the device it polls is closed.
-            iThreadReceiveText.Abort();
+            // The reader is stopped before the device it polls is closed. There is none when no
+            // Connect has opened the device yet.
+            iThreadReceiveText?.Abort();
             myFtdiDevice.Close();
         }
 
@@ -134,8 +135,16 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 {
                     byte[] readData1 = new byte[expectedPacketLength];
                     FTDI.FT_STATUS ftStatus1 = myFtdiDevice.Read(readData1, this.expectedPacketLength, ref numBytesRead);
-                    // A rejected frame throws on this thread before anything is pulsed.
-                    AddPacket(readData1);
+                    // A rejected frame is dropped before anything is pulsed, so the request ends
+                    // without a reply once its wait runs out. Nothing is locked here, as
+                    // Disconnect aborts this thread while it holds the lock.
+                    try
+                    {
+                        AddPacket(readData1);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 Thread.Sleep(5);
             }
@@ -243,6 +252,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 ftStatus = myFtdiDevice.Write(data, data.Length, ref numBytesWritten);
                 if (ftStatus != FTDI.FT_STATUS.FT_OK)
                 {
+                    Disconnect();
                     return null;
                 }
                 // If no valid frame arrives within MAX_RESPONSE_TIME, the result is null.
@@ -402,6 +412,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             data[4] = Convert.ToByte(0x100 - Checksum(serie));
 
             byte[] response = SendReturnData(data, 519);
+            // No reply gives null, as for the status and header requests.
+            if (response == null)
+            {
+                return null;
+            }
             MeasurementItem m = new MeasurementItem();
             // Without the FE AF marker, a blank MeasurementItem is returned.
             if ((response[3] == 0xAF) && (response[2] == 0xFE))

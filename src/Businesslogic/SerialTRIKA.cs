@@ -212,6 +212,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             // The reply is 519 bytes, leaving 515 data bytes. The offsets below index into the
             // data.
             byte[] response = SendReturnData(data, 519);
+            // No reply gives null, as for the status and header requests.
+            if (response == null)
+            {
+                return null;
+            }
             MeasurementItem m = new MeasurementItem();
             // Without the FE AF marker at data bytes 2 and 3, a blank MeasurementItem is returned.
             if ((response[3] == 0xAF) && (response[2] == 0xFE))
@@ -383,18 +388,28 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 byte[] buffer = new byte[expectedPacketLength];
                 com.Read(buffer, 0, expectedPacketLength);
-                AddPacket(buffer);
+                // A rejected frame ends the waiting request without a reply; an exception here,
+                // on the port's event thread, would end the process.
+                try
+                {
+                    AddPacket(buffer);
+                }
+                catch (Exception)
+                {
+                    AddResponsePacket(null);
+                }
             }
         }
 
         private void OnErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
-            throw new Exception("Serial error received: " + e.EventType.ToString());
+            // A line error (framing, overrun) ends the waiting request without a reply.
+            AddResponsePacket(null);
         }
 
         private bool AddPacket(byte[] buffer)
         {
-            // A rejected frame throws here before anything is pulsed.
+            // A rejected frame throws here before anything is pulsed; OnDataReceived catches it.
             TRIKAPacket p = this.DecodePacked(buffer);
             this.AddResponsePacket(p);
             return true;

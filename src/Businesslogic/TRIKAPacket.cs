@@ -23,9 +23,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             StringBuilder sb = new StringBuilder();
             sb.Append("Type: " + Convert.ToString(packetType) + "\n");
             sb.Append("Data: ");
-            // Bytes print as unpadded hex (0x0A gives "a"), and the loop stops before the last
-            // byte.
-            for (int i = 0; i < data.Length - 1; i++)
+            // Bytes print as unpadded hex (0x0A gives "a").
+            for (int i = 0; i < data.Length; i++)
             {
                 sb.Append(Convert.ToString(data[i], 16) + ", ");
             }

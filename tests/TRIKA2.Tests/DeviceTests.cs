@@ -111,13 +111,14 @@ namespace TRIKA2.Tests
         }
 
         [Fact]
-        public void WithoutDeviceThereIsNoStatus()
+        public void WithoutDeviceThereIsNoStatusAndNoMeasurement()
         {
             WithDevice(null, () =>
             {
                 using (FDT2XXTRIKA driver = new FDT2XXTRIKA())
                 {
                     Assert.Null(driver.GetStatus());
+                    Assert.Null(driver.GetMeasurment(0));
                 }
             });
         }
