@@ -144,6 +144,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             item.PropertyChanged -= item_PropertyChanged;
           }
           item = value;
+          // Without an item the chart has nothing to show and is hidden.
+          chartMain.Visible = SetupChart();
 
           RepMeasurementItem = null;
           RepStringItem = null;

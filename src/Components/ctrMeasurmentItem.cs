@@ -39,13 +39,14 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
 
                     #region Temperature
                     // NumericUpDown holds a decimal, and NaN cannot be converted to one. A NaN
-                    // reading therefore leaves the editor unbound and disabled instead of bound.
+                    // reading therefore leaves the editor unbound and disabled instead of bound;
+                    // a valid one enables it only while editing is enabled.
                     // The editor accepts -273 to 9999 with one decimal place.
+                    edtTemperature.DataBindings.Clear();
                     if (!double.IsNaN(item.Temperature))
                     {
-                        edtTemperature.DataBindings.Clear();
                         edtTemperature.DataBindings.Add("Value", item, "Temperature");
-                        edtTemperature.Enabled = true;
+                        edtTemperature.Enabled = editEnabled;
                     }
                     else
                     {
@@ -58,11 +59,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
 
                     #region Irradiation
                     // Same NaN rule as temperature. The editor accepts 0 to 9999 in whole steps.
+                    edtIrradiation.DataBindings.Clear();
                     if (!double.IsNaN(item.Irradiation))
                     {
-                        edtIrradiation.DataBindings.Clear();
                         edtIrradiation.DataBindings.Add("Value", item, "Irradiation");
-                        edtIrradiation.Enabled = true;
+                        edtIrradiation.Enabled = editEnabled;
                     }
                     else
                     {
@@ -73,11 +74,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
 
                     #region Inclination
                     // Same NaN rule. The editor accepts 0 to 359 in whole steps.
+                    edtInclination.DataBindings.Clear();
                     if (!double.IsNaN(item.Inclination))
                     {
-                        edtInclination.DataBindings.Clear();
                         edtInclination.DataBindings.Add("Value", item, "Inclination");
-                        edtInclination.Enabled = true;
+                        edtInclination.Enabled = editEnabled;
                     }
                     else
                     {
@@ -152,7 +153,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
                     }
                     else
                     {
-                        // These labels get fixed text instead of a binding.
+                        // These labels get fixed text instead of a binding; a previous item's
+                        // bindings are removed first.
+                        foreach (Label label in new[] { lblIscSTC, lblUocSTC, lblImppSTC, lblUmppSTC, lblPSTC, lblFFSTC, lblISCIdeal, lblUocIdeal, lblImppIdeal, lblUmppIdeal, lblPIdeal, lblFFIdeal })
+                        {
+                            label.DataBindings.Clear();
+                        }
                         lblIscSTC.Text = Strings.NA;
                         lblUocSTC.Text = Strings.NA;
                         lblImppSTC.Text = Strings.NA;
@@ -210,6 +216,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
                         // they are.
                         ActionAll<TextBox>(this, Enable);
                         ActionAll<NumericUpDown>(this, Enable);
+                        // An editor left unbound for a NaN reading stays disabled.
+                        if (item != null)
+                        {
+                            edtTemperature.Enabled = !double.IsNaN(item.Temperature);
+                            edtIrradiation.Enabled = !double.IsNaN(item.Irradiation);
+                            edtInclination.Enabled = !double.IsNaN(item.Inclination);
+                        }
                     }
                     else
                     {

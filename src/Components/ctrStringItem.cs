@@ -376,7 +376,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             try
             {
                 // Mono raises this event with no selection when the selected module is removed from
-                // the list; the string then keeps the standard module, as for a missing one.
+                // the list; the string then keeps the standard module, as for a missing one. The
+                // change handler moves with the module, as it is attached again below.
+                item.Module.ItemChanged -= new EventHandler<EventArgs>(OnItemChanged);
                 item.Module = cbxModule.SelectedItem as TRI_KA_2.Businesslogic.SolarModule ?? SolarModules.GetModuleFromText("[Standard]", "[Standard]");
                 if (cbxManufacturer.SelectedIndex == 1) //user defined modules
                 {
@@ -447,6 +449,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
         {
             Manufacturer man = cbxManufacturer.SelectedItem as TRI_KA_2.Businesslogic.Manufacturer;
 
+            // A new module has no earlier values, so Abort must not copy an older module's backup
+            // into it.
+            BackupOld = null;
             // NextID is used and then raised, so the next new module gets the following number.
             edtModule.Text = string.Format(Resources.Strings.CustomModule, man.NextID++);
             SolarModule mod = new SolarModule(edtModule.Text, true, man);
@@ -529,6 +534,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             {
                 File.Copy(source, fd.FileName, true);
             }
+            fd.Dispose();
         }
 
         private void tbImport_Click(object sender, EventArgs e)
@@ -546,6 +552,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
                 FillManufacturer();
                 cbxManufacturer.SelectedIndex = 1;
             }
+            fd.Dispose();
         }
 
         /// <summary>

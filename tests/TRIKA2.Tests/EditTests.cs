@@ -158,6 +158,27 @@ namespace TRIKA2.Tests
             Assert.True(form.Visible);
         }
 
+        [Fact]
+        public void AbortOnANewModuleAfterAnEditedOneKeepsTheNewModulesOwnValues()
+        {
+            ToolStripItemCollection tools = AddCustomModule(out _);
+            SolarModule edited = ((StringItem)Item(0, 0, 0, 0)).Module;
+            edited.Umpp = 30;
+            edited.Impp = 8;
+            edited.Uoc = 37;
+            edited.Isc = 9;
+            tools["tbSave"].PerformClick();
+            tools["tbEdit"].PerformClick();
+            tools["tbSave"].PerformClick();
+
+            tools["tbAdd"].PerformClick();
+            SolarModule added = ((StringItem)Item(0, 0, 0, 0)).Module;
+            tools["tbAbort"].PerformClick();
+
+            Assert.NotEqual(edited.Text, added.Text);
+            Assert.Equal(0, added.Umpp);
+        }
+
         /// <summary>
         /// WriteValue stands for the Tab that validates each combo box.
         /// </summary>
@@ -221,6 +242,24 @@ namespace TRIKA2.Tests
             item.EditState = (BaseItem.ItemEditState)Enum.Parse(typeof(BaseItem.ItemEditState), to);
 
             Assert.Equal(result, item.EditState.ToString());
+        }
+
+        [Fact]
+        public void MeasurementPanelEditorsFollowTheShownMeasurementAndStayOffWhileEditingIsOff()
+        {
+            MeasurementItem measured = (MeasurementItem)Item(0, 0, 0, 0, 0);
+            MeasurementItem unknown = new MeasurementItem("Messung 2", true, Item(0, 0, 0, 0)) { Temperature = double.NaN };
+            using (ctrMeasurmentItem panel = new ctrMeasurmentItem { Item = measured })
+            {
+                NumericUpDown temperature = (NumericUpDown)panel.Controls.Find("edtTemperature", true)[0];
+
+                panel.Item = unknown;
+                Assert.Empty(temperature.DataBindings);
+
+                panel.EditEnabled = false;
+                panel.Item = measured;
+                Assert.False(temperature.Enabled);
+            }
         }
 
         [Fact]
