@@ -114,17 +114,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 this.UseWaitCursor = false;
                 return;
             }
+            string zipPassword = "ZIP_PASSWORD_PLACEHOLDER";
             try
             {
-                // löschen der alten SFW-Datein
+                // löschen der alten SFW-Datein, erst wenn sich das Archiv mit dem Passwort lesen lässt
                 pd.Value = 99;
                 pd.Line2 = String.Format(Strings.UpdateFWStatus2, Updater.Instance.Items[1].NewVersion);
+                if (!ZipFile.CheckZipPassword(tempFN, zipPassword))
+                    throw new BadPasswordException(Strings.MsgErrorFileRead);
                 foreach (String file in Directory.GetFiles(Updater.Instance.Items[1].Destination, "*.SFW"))
                     File.Delete(file);
                 // entpacken der neuen SFW-Dateien
                 using (ZipFile zip = ZipFile.Read(tempFN))
                 {
-                    string zipPassword = "ZIP_PASSWORD_PLACEHOLDER";
                     zip.Password = zipPassword;
                     zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                     string destination = Updater.Instance.Items[1].Destination;
@@ -142,6 +144,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 lblOldVersionFW.Text = Updater.Instance.Items[1].OldVersion = Updater.Instance.Items[1].NewVersion;
                 lblNewVersionFW.Visible = lblNewVersionFWC.Visible = lblInfoFW.Visible = btnUpdateFW.Visible = Updater.Instance.Items[1].New;
                 MessageBox.Show(Strings.MsgInfoInstallFW, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                // A damaged archive or a failed extraction is shown; the wait cursor goes off below.
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

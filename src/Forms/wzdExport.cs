@@ -697,7 +697,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                         bckgWorker.CancelAsync();
                     }
                     btnBack.Enabled = false;
-                    btnNext.Enabled = false;
+                    // As after a tick: Next while something is selected.
+                    btnNext.Enabled = WizardModel.Root.Nodes[0].ExportCheckState != CheckState.Unchecked;
+                    btnNext.Text = Resources.Strings.WzrdBtnNext;
                     pibWizardSide.Image = Resources.Images.Import_1;
                     break;
                 case 1:
@@ -707,6 +709,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                         bckgWorker.CancelAsync();
                     }
                     btnBack.Enabled = true;
+                    btnNext.Text = Resources.Strings.WzrdBtnNext;
 
                     // Next needs a target path. edtLocation_TextChanged keeps this rule while
                     // typing.
@@ -776,7 +779,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         }
         internal void SetParent(BaseItem node, CheckState cs)
         {
-            int count = 0;
+            int count = 0, full = 0;
             if (node.Parent != null)
             {
                 foreach (BaseItem item in node.Parent.Nodes)
@@ -786,11 +789,15 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     {
                         count++;
                     }
+                    if (item.ExportCheckState == CheckState.Checked)
+                    {
+                        full++;
+                    }
 
                 }
-                // The parent becomes Checked when every child is Checked or Indeterminate,
-                // Indeterminate when only some are, and Unchecked when none are.
-                if (count >= node.Parent.Nodes.Count)
+                // The parent becomes Checked when every child is Checked, Indeterminate when only
+                // some are Checked or Indeterminate, and Unchecked when none are.
+                if (full >= node.Parent.Nodes.Count)
                 {
                     node.Parent.ExportCheckState = CheckState.Checked;
                 }

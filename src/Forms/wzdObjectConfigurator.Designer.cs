@@ -548,6 +548,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             }
             tvSummary.Model = SummaryModel;
             tvSummary.ExpandAll();
+            nodeTextSummary.DrawText -= (nodeTextSummary_DrawText);
             nodeTextSummary.DrawText += (nodeTextSummary_DrawText);
 
             lblSumInfo.Text = string.Format(Strings.WzrdSummaryInfo, iAdded, iChanged, iRemoved);
@@ -664,6 +665,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 if (worker.CancellationPending)
                 {
                     e.Cancel = true;
+                    return;
                 }
                 else
                 {
@@ -704,7 +706,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
             if (professingTime >= 60)
             {
-                this.lblTime.Text = String.Format("{0} min", TimeSpan.FromSeconds(professingTime).Minutes);
+                this.lblTime.Text = String.Format("{0} min", (Int32)TimeSpan.FromSeconds(professingTime).TotalMinutes);
             }
             else
             {
@@ -722,6 +724,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
             e.Graphics.DrawLine(_darkPen, 0, 0, Width, 0);
             e.Graphics.DrawLine(_lightPen, 0, 1, Width, 1);
+            _lightPen.Dispose();
+            _darkPen.Dispose();
+            _lightBrush.Dispose();
+            _darkBrush.Dispose();
         }
 
         #endregion

@@ -211,7 +211,7 @@ namespace TRIKA2.Tests
                 Assert.False(next.Enabled);
 
                 Node(exp, "tvFile", 0, 0, 0, 0, 0, 1).Checked = true;
-                Assert.Equal("Indeterminate,Checked,Indeterminate,Unchecked,Checked,Unchecked,Unchecked", states());
+                Assert.Equal("Indeterminate,Indeterminate,Indeterminate,Unchecked,Checked,Unchecked,Unchecked", states());
                 Next(exp);
                 Find<TextBox>(exp, "edtLocation").Text = Path.Combine(src.Path, "x.txf");
                 Next(exp);

@@ -130,7 +130,6 @@ namespace TRIKA2.Tests
                     UpdateItem fw = Updater.Instance.Items[(int)SWType.TRIKA2FW];
                     string zip = Path.Combine(dir.Path, "TRIKAFW.zip");
                     Assert.Equal(("1.0", true, new Uri(zip).AbsoluteUri), (fw.OldVersion, fw.New, fw.URL));
-                    Zip(zip, "1.1.SFW", "neu", "ZIP_PASSWORD_PLACEHOLDER");
 
                     using (dlgVersionInfo dlg = new dlgVersionInfo())
                     {
@@ -138,6 +137,14 @@ namespace TRIKA2.Tests
                         typeof(dlgVersionInfo).GetField("pd", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, new ProgressDialog(dlg.Handle));
                         typeof(dlgVersionInfo).GetField("tempFN", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, zip);
                         MethodInfo completed = typeof(dlgVersionInfo).GetMethod("web_DownloadFWFileCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                        // an archive that does not open with the password: an error, and the old firmware stays
+                        Zip(zip, "1.1.SFW", "neu", "other");
+                        Assert.Equal(1, TestHelpers.CloseDialogs(() => completed.Invoke(dlg, new object[] { null, new AsyncCompletedEventArgs(null, false, null) })));
+                        Assert.Equal(new[] { "1.0.SFW" }, Directory.GetFiles(fwDir).Select(Path.GetFileName));
+                        Assert.False(dlg.UseWaitCursor);
+
+                        Zip(zip, "1.1.SFW", "neu", "ZIP_PASSWORD_PLACEHOLDER");
                         Assert.Equal(1, TestHelpers.CloseDialogs(() => completed.Invoke(dlg, new object[] { null, new AsyncCompletedEventArgs(null, false, null) })));
                     }
 
