@@ -530,7 +530,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                         srcItem.SetNodesEditState(BaseItem.ItemEditState.Added);
                     }
                     else
+                    {
+                        // Moved under the drop node; Finish moves it in the data file, as it does
+                        // for a Before or After drop.
+                        srcItem.Parent = dropNode;
                         srcItem.EditState = BaseItem.ItemEditState.Changed;
+                    }
                 }
                 if (tvFile.DropPosition.Node != null)
                     tvFile.DropPosition.Node.IsExpanded = true;
@@ -718,6 +723,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
             tvSummary.Model = cloned;
             tvSummary.ExpandAll();
+            nodeTextSummary.DrawText -= new EventHandler<DrawEventArgs>(nodeTextSummary_DrawText);
             nodeTextSummary.DrawText += new EventHandler<DrawEventArgs>(nodeTextSummary_DrawText);
             lblSumInfo.Text = string.Format(Strings.WzrdSummaryInfo, addedCount, changedCount, removedCount);
             // Page 3 reads this value, so the summary page has to be shown before the apply page.
@@ -821,9 +827,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     default:
                         break;
                 }
-                // When cancellation is pending, this node's children are not visited.
+                // When cancellation is pending, neither this node's children nor the nodes after it
+                // are visited.
                 if (worker.CancellationPending)
+                {
                     e.Cancel = true;
+                    return;
+                }
                 else
                 {
                     // applyChanged is a running count, not a percentage. It matches
@@ -888,6 +898,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             Pen dark = new Pen(darkcolor, 1);
             e.Graphics.DrawLine(dark, 0, 0, this.Width, 0);
             e.Graphics.DrawLine(light, 0, 1, this.Width, 1);
+            light.Dispose();
+            dark.Dispose();
+            lightcolor.Dispose();
+            darkcolor.Dispose();
         }
     }
 }

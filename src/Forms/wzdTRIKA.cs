@@ -435,6 +435,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     {
                         for (int i = 0; i < status.SeriesCount; i++)
                         {
+                            if (worker.CancellationPending)
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                             TRIKAHeader header = driver.GetHeader(i);
                             if (header != null)
                             {
@@ -462,8 +467,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 }                
                 catch (Exception)
                 {
+                    // The worker ends as cancelled by itself; its completion closes the wizard on
+                    // the form's thread and builds nothing from the partial list.
                     MessageBox.Show(Strings.MsgErrorTRIKA1NoConnection);
-                    this.Close();
+                    e.Cancel = true;
                 }
             }
         }
@@ -484,6 +491,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             }
             else if (e.Cancelled)
             {
+                // Back or Abbrechen asked for the cancel; a failed read cancelled by itself.
+                if (!(sender as BackgroundWorker).CancellationPending)
+                {
+                    this.Close();
+                }
             }
             else
             {
@@ -535,6 +547,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 {
                     for (int i = 0; i < headersSelected.Count; i++)
                     {
+                        if (worker.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         // The request index is the header's Nbr minus one. For example, header Nbr
                         // 5 requests index 4.
                         MeasurementItem item = driver.GetMeasurment(this.headersSelected[i].Nbr - 1);
@@ -555,8 +572,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 }                
                 catch (Exception)
                 {
+                    // The worker ends as cancelled by itself; its completion closes the wizard on
+                    // the form's thread and builds nothing from the partial list.
                     MessageBox.Show(Strings.MsgErrorTRIKA1NoConnection);
-                    this.Close();
+                    e.Cancel = true;
                 }
             }
         }
@@ -592,6 +611,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             }
             else if (e.Cancelled)
             {
+                // Back or Abbrechen asked for the cancel; a failed read cancelled by itself.
+                if (!(sender as BackgroundWorker).CancellationPending)
+                {
+                    this.Close();
+                }
             }
             else
             {
@@ -678,7 +702,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     }
                     else
                     {
-                        throw new Exception("File not compatible");
+                        // The reader has shown why the file is not compatible; with no file in
+                        // the list there is nothing to go on with.
+                        this.btnNext.Enabled = false;
                     }
                 }
                 else if (Path.GetExtension(dlg.FileName).Equals(".csv", StringComparison.OrdinalIgnoreCase))
@@ -1194,6 +1220,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             }
             this.tvSummary.Model = Summary;
             this.tvSummary.ExpandAll();
+            this.nodeTextSummary.DrawText -= new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
             this.nodeTextSummary.DrawText += new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
             this.lblSumInfo.Text = String.Format(Strings.WzrdSummaryInfo, a, i, r);
             // This total becomes the apply progress Maximum. Page 6 can only be reached from page
@@ -1392,6 +1419,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
             e.Graphics.DrawLine(_darkPen, 0, 0, this.Width, 0);
             e.Graphics.DrawLine(_lightPen, 0, 1, this.Width, 1);
+            _lightPen.Dispose();
+            _darkPen.Dispose();
+            _lightBrush.Dispose();
+            _darkBrush.Dispose();
         }
 
         #region ShowHeaderCheckBox

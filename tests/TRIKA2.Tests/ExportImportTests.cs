@@ -190,6 +190,38 @@ namespace TRIKA2.Tests
             }
         }
 
+        /// <summary>
+        /// An installation of the data tree dropped inside another customer's object moves there,
+        /// with its string and measurements, on Finish.
+        /// </summary>
+        [Fact]
+        public void InstallationDroppedInsideAnotherObjectMovesThereOnFinish()
+        {
+            using (TempDir src = new TempDir())
+            {
+                TRIKAFileModel model = Source(src.Path);
+                using (wzdImport imp = new wzdImport { FileModel = model })
+                {
+                    Assert.Equal(0, TestHelpers.CloseDialogs(() =>
+                    {
+                        imp.Show();
+                        Find<TextBox>(imp, "edtLocation").Text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "sample.tri");
+                        Next(imp);
+                        TreeViewAdv tvFile = Find<TreeViewAdv>(imp, "tvFile");
+                        TreeNodeAdv installation = tvFile.Root.Children[0].Children[0].Children[0].Children[0];
+                        typeof(TreeViewAdv).GetProperty("DropPosition").SetValue(tvFile, new DropPosition(tvFile.Root.Children[0].Children[1].Children[0], NodePosition.Inside));
+                        typeof(wzdImport).GetMethod("tvFile_DragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(imp, new object[] { tvFile, new DragEventArgs(new DataObject(new[] { installation }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+                        Next(imp);
+                        Finish(imp);
+                    }));
+                }
+
+                Assert.Equal("RootItem:HD(CustomerItem:Kunde A(ObjectItem:Dach Süd()),CustomerItem:Kunde B(ObjectItem:Kühlhaus(InstallationItem:WR 1(StringItem:String 1(MeasurementItem:Mittag(),MeasurementItem:Abend())))))",
+                    Names(TestHelpers.LoadModel(src.Path).Root.Nodes[0]));
+            }
+        }
+
         [Fact]
         public void TickingAParentTicksItsSubtreeAndPartlyTicksItsAncestors()
         {
