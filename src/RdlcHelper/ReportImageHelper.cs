@@ -31,6 +31,7 @@ namespace RdlcHelper
                     Bitmap bm = global::Miritra.Zaltanex.TRI_KA_2.Resources.Images.Empty;
                     MemoryStream picStream = new MemoryStream();
                     bm.Save(picStream, ImageFormat.Bmp);
+                    bm.Dispose();
                     picStream.Flush();
                     imgByteArr = picStream.ToArray();
 

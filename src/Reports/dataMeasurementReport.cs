@@ -333,10 +333,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
         //Check that the chart fits on the page
         public void CheckPageSettings(object sender, PageSettingsEventArgs e)
         {
-            //chart area in hundredths of an inch
+            //chart area in hundredths of an inch; the chart is taller than wide, so it needs a
+            //portrait page (PaperSize gives the portrait width and height)
             if ((((e.Settings.PaperSize.Width - e.Settings.Margins.Left - e.Settings.Margins.Right) < (ChartWidth / 2.54 * 100))) ||
                 (((e.Settings.PaperSize.Height - e.Settings.Margins.Top - e.Settings.Margins.Bottom) < (ChartHeight / 2.54 * 100))) ||
-                (e.Settings.Landscape == false))
+                (e.Settings.Landscape == true))
             {
                 //chart probably won’t properly fit.
                 MessageBox.Show(Strings.MsgWarningRepChartFit, Strings.MsgWarningCaption, 
