@@ -279,42 +279,42 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         private int BCD2IntHi(byte[] source)
         {
             // The first byte is most significant: 0x20,0x04 give 2004.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num * 100 + num1 * 10 + num2;
+                result = result * 100 + tens * 10 + ones;
             }
-            return num;
+            return result;
         }
 
         private int BCD2IntLo(byte[] source)
         {
             // Only two bytes keep every digit (d0 + d1*100). A third byte pushes out the first.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num / 100 + (num1 * 10 + num2) * 100;
+                result = result / 100 + (tens * 10 + ones) * 100;
             }
-            return num;
+            return result;
         }
 
         private DateTime BCDToDateTime(byte[] date, byte[] time)
         {
             // DDMMYY and HHMMSS. Years fall in 2000..2099, and an out-of-range field makes
             // DateTime throw.
-            int day_year = BCD2IntHi(date);
-            int hour_min = BCD2IntHi(time);
-            return new DateTime((day_year % 100) + 2000, (day_year % 10000) / 100, day_year / 10000, hour_min / 10000, (hour_min % 10000) / 100, (hour_min % 100));
+            int ddmmyy = BCD2IntHi(date);
+            int hhmmss = BCD2IntHi(time);
+            return new DateTime((ddmmyy % 100) + 2000, (ddmmyy % 10000) / 100, ddmmyy / 10000, hhmmss / 10000, (hhmmss % 10000) / 100, (hhmmss % 100));
         }
 
         private DateTime DecodeDateTime(byte[] data, int index)

@@ -57,17 +57,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         {
             // Digits are appended with the first byte as most significant, so 0x15,0x03,0x24 give
             // 150324. Empty input gives 0.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num * 100 + num1 * 10 + num2;
+                result = result * 100 + tens * 10 + ones;
             }
-            return num;
+            return result;
         }
 
         //Convert 2 BCD Bytes (4 numbers, low byte first) to an integer (min = 0, max = 9999), ex: BuyteArray(0x20, 0x04) -> return 420
@@ -76,28 +76,28 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             // Each byte enters above the earlier value, which drops two digits. Two bytes give d0
             // + d1*100, so a third byte would push the first byte's digits out. Empty input gives
             // 0.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num / 100 + (num1 * 10 + num2) * 100;
+                result = result / 100 + (tens * 10 + ones) * 100;
             }
-            return num;
+            return result;
         }
 
         private DateTime BCDToDateTime(byte[] date, byte[] time)
         {
             // The date digits are DDMMYY: 150324 splits into day 15, month 3 and year 2000 + 24,
             // so years always fall in 2000..2099.
-            int day_year = BCD2IntHi(date);
+            int ddmmyy = BCD2IntHi(date);
             // The time digits are HHMMSS: 093045 gives 9 h 30 min 45 s. A field out of range, such
             // as month 0 or hour 24, makes the DateTime constructor throw.
-            int hour_min = BCD2IntHi(time);
-            return new DateTime((day_year % 100) + 2000, (day_year % 10000) / 100, day_year / 10000, hour_min / 10000, (hour_min % 10000) / 100, (hour_min % 100));
+            int hhmmss = BCD2IntHi(time);
+            return new DateTime((ddmmyy % 100) + 2000, (ddmmyy % 10000) / 100, ddmmyy / 10000, hhmmss / 10000, (hhmmss % 10000) / 100, (hhmmss % 100));
         }
 
         /// <summary>
