@@ -133,14 +133,14 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 // arrival waits for a later pass.
                 if (numBytesAvailable >= expectedPacketLength)
                 {
-                    byte[] readData1 = new byte[expectedPacketLength];
-                    FTDI.FT_STATUS ftStatus1 = myFtdiDevice.Read(readData1, this.expectedPacketLength, ref numBytesRead);
+                    byte[] readData = new byte[expectedPacketLength];
+                    FTDI.FT_STATUS ftStatus = myFtdiDevice.Read(readData, this.expectedPacketLength, ref numBytesRead);
                     // A rejected frame is dropped before anything is pulsed, so the request ends
                     // without a reply once its wait runs out. Nothing is locked here, as
                     // Disconnect aborts this thread while it holds the lock.
                     try
                     {
-                        AddPacket(readData1);
+                        AddPacket(readData);
                     }
                     catch (Exception)
                     {
@@ -160,12 +160,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         private byte Checksum(byte[] data)
         {
             // Sums the bytes modulo 256. Every valid frame's data sums to 0.
-            byte b = 0;
-            foreach (byte b1 in data)
+            byte sum = 0;
+            foreach (byte b in data)
             {
-                b += b1;
+                sum += b;
             }
-            return b;
+            return sum;
         }
 
         private TRIKAPacket DecodePacked(byte[] raw)
@@ -220,8 +220,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 throw new Exception("Header/Footer invalid");
             }
-            TRIKAPacket packet = new TRIKAPacket(type, data);
-            return packet;
+            return new TRIKAPacket(type, data);
         }
 
         private void AddResponsePacket(TRIKAPacket packet)
@@ -465,8 +464,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 for (int index = Messpunkte - 1; index >= 0; index--)
                 {
                     r = new RawData();
-                    Kurz = (int)BitConverter.ToInt16(response, 50 + index * 2);
-                    Leer = (int)BitConverter.ToInt16(response, 270 + index * 2);
+                    Kurz = BitConverter.ToInt16(response, 50 + index * 2);
+                    Leer = BitConverter.ToInt16(response, 270 + index * 2);
                     r.Current = ((double)Kurz - Null) / Eta;
                     r.Voltage = ((double)Leer - NullU) / EtaU;
                     m.RawData.Add(r);

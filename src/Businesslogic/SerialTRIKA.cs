@@ -264,8 +264,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 for (int index = Messpunkte - 1; index >= 0; index--)
                 {
                     r = new RawData();
-                    Kurz = (int)BitConverter.ToInt16(response, 50 + index * 2);
-                    Leer = (int)BitConverter.ToInt16(response, 270 + index * 2);
+                    Kurz = BitConverter.ToInt16(response, 50 + index * 2);
+                    Leer = BitConverter.ToInt16(response, 270 + index * 2);
                     // Curve points use the same offset and scale as Isc and Uoc.
                     r.Current = ((double)Kurz - Null) / Eta;
                     r.Voltage = ((double)Leer - NullU) / EtaU;
@@ -418,12 +418,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         private byte Checksum(byte[] data)
         {
             // Sums the bytes modulo 256: 0x20 + 0x00 + 0xE0 = 0x100 gives 0.
-            byte b = 0;
-            foreach (byte b1 in data)
+            byte sum = 0;
+            foreach (byte b in data)
             {
-                b += b1;
+                sum += b;
             }
-            return b;
+            return sum;
         }
         
         private TRIKAPacket DecodePacked(byte[] raw)
@@ -478,8 +478,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 throw new Exception("Header/Footer invalid");
             }
-            TRIKAPacket packet = new TRIKAPacket(type, data);
-            return packet;
+            return new TRIKAPacket(type, data);
         }
 
         private void AddResponsePacket(TRIKAPacket packet)
