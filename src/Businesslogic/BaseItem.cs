@@ -752,7 +752,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 // No resolver means no external DTD or entity is fetched while reading. Whitespace
                 // nodes are not reported, so the reads below see only content. A missing index
                 // file loads nothing and raises no error.
-                using (XmlReader r = new XmlTextReader(Path) as XmlReader)
+                using (XmlReader r = new XmlTextReader(Path))
                 {
                     (r as XmlTextReader).WhitespaceHandling = WhitespaceHandling.None;
                     (r as XmlTextReader).XmlResolver = null;

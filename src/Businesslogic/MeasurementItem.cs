@@ -1131,7 +1131,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                     {
                         foreach (BaseItem bi in Parent.Nodes)
                         {
-                            if (bi != (object)this)
+                            if (bi != this)
                             {
                                 bi.PrintCheckState = CheckState.Unchecked;
                             }

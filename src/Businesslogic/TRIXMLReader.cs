@@ -230,7 +230,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                     // Create object in series
                     ObjectItem objitem = new ObjectItem();
                     // Name plus nr padded to three digits, e.g. "Roof" and 7 give "Roof 007".
-                    objitem.Text = string.Format("{0} {1:D3}", (string)el.Attribute("name").Value, (int)el.Attribute("nr"));
+                    objitem.Text = string.Format("{0} {1:D3}", el.Attribute("name").Value, (int)el.Attribute("nr"));
                     objitem.Nbr = (int)el.Attribute("nr");
                     objitem.EditState = BaseItem.ItemEditState.notSet;
                     seriesitem.Nodes.Add(objitem);
@@ -239,7 +239,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                     {
                         // Create installation in object in series
                         InstallationItem institem = new InstallationItem();
-                        institem.Text = string.Format("{0} {1:D3}", (string)elinst.Attribute("name").Value, (int)elinst.Attribute("nr"));
+                        institem.Text = string.Format("{0} {1:D3}", elinst.Attribute("name").Value, (int)elinst.Attribute("nr"));
                         institem.Nbr = (int)elinst.Attribute("nr");
                         institem.EditState = BaseItem.ItemEditState.notSet;
                         objitem.Nodes.Add(institem);
@@ -248,7 +248,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                         {
                             //// Create string in installation in object in series
                             StringItem stringitem = new StringItem();
-                            stringitem.Text = string.Format("{0} {1:D3}", (string)elstring.Attribute("name").Value, (int)elstring.Attribute("nr"));
+                            stringitem.Text = string.Format("{0} {1:D3}", elstring.Attribute("name").Value, (int)elstring.Attribute("nr"));
                             stringitem.Nbr = (int)elstring.Attribute("nr");
 
                             // The module element must be present. Manufacturer and type must match
