@@ -868,9 +868,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             // Index, 3, 1].
             if (Parent != null)
             {
-                List<int> fallback = Parent.IndexPath();
-                fallback.Add(Index);
-                return fallback;
+                List<int> path = Parent.IndexPath();
+                path.Add(Index);
+                return path;
             }
             else
             {

@@ -306,10 +306,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
        mnuLineColor.Sorted = true;
        mnuLineColor.DropDownStyle = ComboBoxStyle.DropDownList;
        mnuLineColor.SelectedIndexChanged += new EventHandler(OnLineColorChanged);
-       ComboBox comb0 = (mnuLineColor.Control as ComboBox);
+       ComboBox lineColorCombo = (mnuLineColor.Control as ComboBox);
        // Owner drawing lets OnDrawColorItem paint a colour swatch next to each name.
-       comb0.DrawMode = DrawMode.OwnerDrawFixed;
-       comb0.DrawItem += new DrawItemEventHandler(OnDrawColorItem);
+       lineColorCombo.DrawMode = DrawMode.OwnerDrawFixed;
+       lineColorCombo.DrawItem += new DrawItemEventHandler(OnDrawColorItem);
 
        LineColorItems.Add(mnuLineColor);
        // This runs after the handler is attached and after the combo box joins LineColorItems, so
@@ -401,9 +401,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
        mnuMarkerColor.Sorted = true;
        mnuMarkerColor.DropDownStyle = ComboBoxStyle.DropDownList;
        mnuMarkerColor.SelectedIndexChanged += new EventHandler(OnMarkerColorChanged);
-       ComboBox comb1 = (mnuMarkerColor.Control as ComboBox);
-       comb1.DrawMode = DrawMode.OwnerDrawFixed;
-       comb1.DrawItem += new DrawItemEventHandler(OnDrawColorItem);
+       ComboBox markerColorCombo = (mnuMarkerColor.Control as ComboBox);
+       markerColorCombo.DrawMode = DrawMode.OwnerDrawFixed;
+       markerColorCombo.DrawItem += new DrawItemEventHandler(OnDrawColorItem);
        MarkerColorItems.Add(mnuMarkerColor);
        mnuMarkerColor.SelectedItem = MarkerColor;
        mnuSerie.DropDownItems.Add(mnuMarkerColor);
