@@ -46,7 +46,6 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         bool bRootmeasurement = false; //A measurement group had a leaf with IsChecked = true. It involves only measurement group as parents!
 
         bool bParentMeasurement = false;
-        CheckableItem nextNode;
         CheckableItem curNode = this;
         // The walk runs from this node in tree order and stops at this.NextNode, so only this node
         // and its descendants are visited. It also stops early once a child is known to be checked
@@ -127,8 +126,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             bParentMeasurement = false;
           }
 
-          nextNode = curNode.NextNode as CheckableItem;
-          curNode = nextNode;
+          curNode = curNode.NextNode as CheckableItem;
           if (curNode == endNode)
           {
             curNode = null;

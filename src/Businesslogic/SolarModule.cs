@@ -347,18 +347,14 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         /// </summary>
         double CalcM()
         {
-            double m = 0;
-            m = (Uoc / Isc) * (-5.411 * (Impp * Umpp / (Isc * Uoc)) + 6.45 * (Umpp / Uoc)
+            return (Uoc / Isc) * (-5.411 * (Impp * Umpp / (Isc * Uoc)) + 6.45 * (Umpp / Uoc)
                 + 3.417 * (Impp / Isc) - 4.422);
-            return m;
         }
 
         double CalcRpv()
         {
-            double rpv = 0;
             double m = CalcM();
-            rpv = -m * (Isc / Impp) + (Umpp / Impp) * (1 - (Isc / Impp));
-            return rpv;
+            return -m * (Isc / Impp) + (Umpp / Impp) * (1 - (Isc / Impp));
         }
 
         double CalcUT()
