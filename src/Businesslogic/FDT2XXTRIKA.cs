@@ -133,14 +133,14 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 // arrival waits for a later pass.
                 if (numBytesAvailable >= expectedPacketLength)
                 {
-                    byte[] readData1 = new byte[expectedPacketLength];
-                    FTDI.FT_STATUS ftStatus1 = myFtdiDevice.Read(readData1, this.expectedPacketLength, ref numBytesRead);
+                    byte[] readData = new byte[expectedPacketLength];
+                    FTDI.FT_STATUS ftStatus = myFtdiDevice.Read(readData, this.expectedPacketLength, ref numBytesRead);
                     // A rejected frame is dropped before anything is pulsed, so the request ends
                     // without a reply once its wait runs out. Nothing is locked here, as
                     // Disconnect aborts this thread while it holds the lock.
                     try
                     {
-                        AddPacket(readData1);
+                        AddPacket(readData);
                     }
                     catch (Exception)
                     {
@@ -160,12 +160,12 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         private byte Checksum(byte[] data)
         {
             // Sums the bytes modulo 256. Every valid frame's data sums to 0.
-            byte b = 0;
-            foreach (byte b1 in data)
+            byte sum = 0;
+            foreach (byte b in data)
             {
-                b += b1;
+                sum += b;
             }
-            return b;
+            return sum;
         }
 
         private TRIKAPacket DecodePacked(byte[] raw)
@@ -220,8 +220,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
             {
                 throw new Exception("Header/Footer invalid");
             }
-            TRIKAPacket packet = new TRIKAPacket(type, data);
-            return packet;
+            return new TRIKAPacket(type, data);
         }
 
         private void AddResponsePacket(TRIKAPacket packet)
@@ -279,42 +278,42 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
         private int BCD2IntHi(byte[] source)
         {
             // The first byte is most significant: 0x20,0x04 give 2004.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num * 100 + num1 * 10 + num2;
+                result = result * 100 + tens * 10 + ones;
             }
-            return num;
+            return result;
         }
 
         private int BCD2IntLo(byte[] source)
         {
             // Only two bytes keep every digit (d0 + d1*100). A third byte pushes out the first.
-            int num = 0;
+            int result = 0;
             // for each byte of the raw data
             foreach (byte raw in source)
             {
                 // extract the higher 4 bits and the lower 4 bits and calculate the decimal number
-                int num1 = raw >> 4;
-                int num2 = raw & 0x0f;
+                int tens = raw >> 4;
+                int ones = raw & 0x0f;
                 // combine as decimal numbers
-                num = num / 100 + (num1 * 10 + num2) * 100;
+                result = result / 100 + (tens * 10 + ones) * 100;
             }
-            return num;
+            return result;
         }
 
         private DateTime BCDToDateTime(byte[] date, byte[] time)
         {
             // DDMMYY and HHMMSS. Years fall in 2000..2099, and an out-of-range field makes
             // DateTime throw.
-            int day_year = BCD2IntHi(date);
-            int hour_min = BCD2IntHi(time);
-            return new DateTime((day_year % 100) + 2000, (day_year % 10000) / 100, day_year / 10000, hour_min / 10000, (hour_min % 10000) / 100, (hour_min % 100));
+            int ddmmyy = BCD2IntHi(date);
+            int hhmmss = BCD2IntHi(time);
+            return new DateTime((ddmmyy % 100) + 2000, (ddmmyy % 10000) / 100, ddmmyy / 10000, hhmmss / 10000, (hhmmss % 10000) / 100, (hhmmss % 100));
         }
 
         private DateTime DecodeDateTime(byte[] data, int index)
@@ -465,8 +464,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Businesslogic
                 for (int index = Messpunkte - 1; index >= 0; index--)
                 {
                     r = new RawData();
-                    Kurz = (int)BitConverter.ToInt16(response, 50 + index * 2);
-                    Leer = (int)BitConverter.ToInt16(response, 270 + index * 2);
+                    Kurz = BitConverter.ToInt16(response, 50 + index * 2);
+                    Leer = BitConverter.ToInt16(response, 270 + index * 2);
                     r.Current = ((double)Kurz - Null) / Eta;
                     r.Voltage = ((double)Leer - NullU) / EtaU;
                     m.RawData.Add(r);
