@@ -364,7 +364,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
               // they are cleared before they are added.
               chartMain.Series["serIdealSTC"].Points.Clear();
               chartMain.Series["serIdealPUISTC"].Points.Clear();
-              for (int i = 0; i < 100; i++)
+              for (int i = 0; i < SolarModule.IdealCount; i++)
               {
                 chartMain.Series["serIdealSTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.CurrentSTCIdeal(i));
                 chartMain.Series["serIdealPUISTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.PowerPUISTCIdeal(i));
@@ -407,7 +407,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
             {
               chartMain.Series["serIdealSTC"].Points.Clear();
               chartMain.Series["serIdealPUISTC"].Points.Clear();
-              for (int i = 0; i < 100; i++)
+              for (int i = 0; i < SolarModule.IdealCount; i++)
               {
                 chartMain.Series["serIdealSTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.CurrentSTCIdeal(i));
                 chartMain.Series["serIdealPUISTC"].Points.AddXY(sItem.VoltageSTCIdeal(i), sItem.PowerPUISTCIdeal(i));
