@@ -41,13 +41,13 @@ namespace Miritra.Zaltanex.TRI_KA_2.Components
           if (Settings.Default.DataLocationMode == DataLocationMode.HD)
           {
             pbIcon.Image = Images.PC_48x48;
-            lblVersionInfo.Text = String.Format(Strings.HDVersionInfo, Updater.Instance.Items[2].OldVersion);
+            lblVersionInfo.Text = String.Format(Strings.HDVersionInfo, Updater.Instance.Items[(int)SWType.MODDB].OldVersion);
             btnEject.Visible = false;
           }
           else 
           {
             pbIcon.Image = Images.SDx_48x48;
-            lblVersionInfo.Text = String.Format(Strings.SDVersionInfo, Updater.Instance.Items[1].OldVersion, Updater.Instance.Items[2].OldVersion);
+            lblVersionInfo.Text = String.Format(Strings.SDVersionInfo, Updater.Instance.Items[(int)SWType.TRIKA2FW].OldVersion, Updater.Instance.Items[(int)SWType.MODDB].OldVersion);
             btnEject.Visible = true;
           }
           // Customers are the direct children of the root only.
