@@ -25,20 +25,20 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         void dlgVersionInfo_Load(object sender, EventArgs e)
         {
-            lblOldVersionSW.Text = Components.Updater.Instance.Items[0].OldVersion;
-            lblNewVersionSW.Text = Components.Updater.Instance.Items[0].NewVersion;
-            lblInfoSW.Tag = Components.Updater.Instance.Items[0].InfoURL;
-            lblNewVersionSW.Visible = lblNewVersionSWC.Visible = lblInfoSW.Visible = btnUpdateSW.Visible = Components.Updater.Instance.Items[0].New;
+            lblOldVersionSW.Text = Components.Updater.Instance.Items[(int)SWType.TRIKA2SW].OldVersion;
+            lblNewVersionSW.Text = Components.Updater.Instance.Items[(int)SWType.TRIKA2SW].NewVersion;
+            lblInfoSW.Tag = Components.Updater.Instance.Items[(int)SWType.TRIKA2SW].InfoURL;
+            lblNewVersionSW.Visible = lblNewVersionSWC.Visible = lblInfoSW.Visible = btnUpdateSW.Visible = Components.Updater.Instance.Items[(int)SWType.TRIKA2SW].New;
 
-            lblOldVersionFW.Text = Components.Updater.Instance.Items[1].OldVersion;
-            lblNewVersionFW.Text = Components.Updater.Instance.Items[1].NewVersion;
-            lblInfoFW.Tag = Components.Updater.Instance.Items[1].InfoURL;
-            lblNewVersionFW.Visible = lblNewVersionFWC.Visible = lblInfoFW.Visible = btnUpdateFW.Visible = Components.Updater.Instance.Items[1].New;
+            lblOldVersionFW.Text = Components.Updater.Instance.Items[(int)SWType.TRIKA2FW].OldVersion;
+            lblNewVersionFW.Text = Components.Updater.Instance.Items[(int)SWType.TRIKA2FW].NewVersion;
+            lblInfoFW.Tag = Components.Updater.Instance.Items[(int)SWType.TRIKA2FW].InfoURL;
+            lblNewVersionFW.Visible = lblNewVersionFWC.Visible = lblInfoFW.Visible = btnUpdateFW.Visible = Components.Updater.Instance.Items[(int)SWType.TRIKA2FW].New;
 
-            lblOldVersionDB.Text = Components.Updater.Instance.Items[2].OldVersion;
-            lblNewVersionDB.Text = Components.Updater.Instance.Items[2].NewVersion;
-            lblInfoDB.Tag = Components.Updater.Instance.Items[2].InfoURL;
-            lblNewVersionDB.Visible = lblNewVersionDBC.Visible = lblInfoDB.Visible = btnUpdateDB.Visible = Components.Updater.Instance.Items[2].New;
+            lblOldVersionDB.Text = Components.Updater.Instance.Items[(int)SWType.MODDB].OldVersion;
+            lblNewVersionDB.Text = Components.Updater.Instance.Items[(int)SWType.MODDB].NewVersion;
+            lblInfoDB.Tag = Components.Updater.Instance.Items[(int)SWType.MODDB].InfoURL;
+            lblNewVersionDB.Visible = lblNewVersionDBC.Visible = lblInfoDB.Visible = btnUpdateDB.Visible = Components.Updater.Instance.Items[(int)SWType.MODDB].New;
         }
 
         void lblInfoSW_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -72,7 +72,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             web.DownloadFileCompleted += web_DownloadFWFileCompleted;
             try
             {
-                Uri uri = new Uri(Updater.Instance.Items[1].URL);
+                Uri uri = new Uri(Updater.Instance.Items[(int)SWType.TRIKA2FW].URL);
                 tempFN = Path.Combine(Path.GetTempPath(), "TRIKAFW.ZIP");
                 web.DownloadFileAsync(uri, tempFN);
             }
@@ -119,17 +119,17 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             {
                 // löschen der alten SFW-Datein, erst wenn sich das Archiv mit dem Passwort lesen lässt
                 pd.Value = 99;
-                pd.Line2 = String.Format(Strings.UpdateFWStatus2, Updater.Instance.Items[1].NewVersion);
+                pd.Line2 = String.Format(Strings.UpdateFWStatus2, Updater.Instance.Items[(int)SWType.TRIKA2FW].NewVersion);
                 if (!ZipFile.CheckZipPassword(tempFN, zipPassword))
                     throw new BadPasswordException(Strings.MsgErrorFileRead);
-                foreach (String file in Directory.GetFiles(Updater.Instance.Items[1].Destination, "*.SFW"))
+                foreach (String file in Directory.GetFiles(Updater.Instance.Items[(int)SWType.TRIKA2FW].Destination, "*.SFW"))
                     File.Delete(file);
                 // entpacken der neuen SFW-Dateien
                 using (ZipFile zip = ZipFile.Read(tempFN))
                 {
                     zip.Password = zipPassword;
                     zip.Encryption = EncryptionAlgorithm.WinZipAes256;
-                    string destination = Updater.Instance.Items[1].Destination;
+                    string destination = Updater.Instance.Items[(int)SWType.TRIKA2FW].Destination;
                     foreach (ZipEntry entry in zip)
                     {
                         if (!IsInsideFolder(destination, entry.FileName))
@@ -141,8 +141,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 File.Delete(tempFN);
                 // Version hochsetzen
                 pd.Value = 100;
-                lblOldVersionFW.Text = Updater.Instance.Items[1].OldVersion = Updater.Instance.Items[1].NewVersion;
-                lblNewVersionFW.Visible = lblNewVersionFWC.Visible = lblInfoFW.Visible = btnUpdateFW.Visible = Updater.Instance.Items[1].New;
+                lblOldVersionFW.Text = Updater.Instance.Items[(int)SWType.TRIKA2FW].OldVersion = Updater.Instance.Items[(int)SWType.TRIKA2FW].NewVersion;
+                lblNewVersionFW.Visible = lblNewVersionFWC.Visible = lblInfoFW.Visible = btnUpdateFW.Visible = Updater.Instance.Items[(int)SWType.TRIKA2FW].New;
                 MessageBox.Show(Strings.MsgInfoInstallFW, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -183,7 +183,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             web.DownloadFileCompleted += web_DownloadDBFileCompleted;
             try
             {
-                Uri uri = new Uri(Updater.Instance.Items[2].URL);
+                Uri uri = new Uri(Updater.Instance.Items[(int)SWType.MODDB].URL);
                 tempFN = Path.Combine(Path.GetTempPath(), "ModDB.ZIP");
                 web.DownloadFileAsync(uri, tempFN);
             }
@@ -240,15 +240,15 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             try
             {
                 pd.Value = 0;
-                SolarModules.ConvertModuleDB_TMD(tempFN, Updater.Instance.Items[2].Destination, new UpdateProgress(ConvertDBProgressChanged));
+                SolarModules.ConvertModuleDB_TMD(tempFN, Updater.Instance.Items[(int)SWType.MODDB].Destination, new UpdateProgress(ConvertDBProgressChanged));
                 File.Delete(tempFN);
                 pd.Value = 50;
                 pd.Line2 = Strings.ActionLoadingData;
                 SolarModules.LoadModulesFromFiles();
                 (Application.OpenForms[0] as Forms.frmMain).UpdateSolarModulesInMem();
                 pd.Value = 100;
-                lblOldVersionDB.Text = Updater.Instance.Items[2].OldVersion = Updater.Instance.Items[2].NewVersion;
-                lblNewVersionDB.Visible = lblNewVersionDBC.Visible = lblInfoDB.Visible = btnUpdateDB.Visible = Updater.Instance.Items[2].New;
+                lblOldVersionDB.Text = Updater.Instance.Items[(int)SWType.MODDB].OldVersion = Updater.Instance.Items[(int)SWType.MODDB].NewVersion;
+                lblNewVersionDB.Visible = lblNewVersionDBC.Visible = lblInfoDB.Visible = btnUpdateDB.Visible = Updater.Instance.Items[(int)SWType.MODDB].New;
             }
             finally
             {
