@@ -1186,9 +1186,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // The summary works on a clone because it appends status suffixes to Text. The wizard
             // model that is applied later keeps its original names.
             TRIKAFileModel Summary = (TRIKAFileModel)this.WizardModel.Clone();
-            int i = 0;
-            int a = 0;
-            int r = 0;
+            int changed = 0;
+            int added = 0;
+            int removed = 0;
             // The walk descends into the first child when there is one and otherwise moves on to
             // node.NextNode. It ends when NextNode yields null.
             BaseItem node = Summary.Root.Nodes[0];
@@ -1198,15 +1198,15 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 {
                     case BaseItem.ItemEditState.Changed:
                         node.Text = node.Text + Strings.ToBeChanged;
-                        i++;
+                        changed++;
                         break;
                     case BaseItem.ItemEditState.Added:
                         node.Text = node.Text + Strings.ToBeAdded;
-                        a++;
+                        added++;
                         break;
                     case BaseItem.ItemEditState.Removed:
                         node.Text = node.Text + Strings.ToBeRemoved;
-                        r++;
+                        removed++;
                         break;
                 }
                 if (node.Nodes.Count > 0)
@@ -1222,10 +1222,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.tvSummary.ExpandAll();
             this.nodeTextSummary.DrawText -= new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
             this.nodeTextSummary.DrawText += new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
-            this.lblSumInfo.Text = String.Format(Strings.WzrdSummaryInfo, a, i, r);
+            this.lblSumInfo.Text = String.Format(Strings.WzrdSummaryInfo, added, changed, removed);
             // This total becomes the apply progress Maximum. Page 6 can only be reached from page
             // 5, which always runs this method first.
-            applyToChange = a + i + r;
+            applyToChange = added + changed + removed;
         }
 
         private void nodeTextSummary_DrawText(object sender, Aga.Controls.Tree.NodeControls.DrawEventArgs e)
