@@ -879,7 +879,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 // do. For example, 30 s elapsed with Value 10 of Maximum 40 gives 30 / 10 * 30 =
                 // 90 s, which is displayed as "1 min".
                 int estimatedTime = (int)(elapsedTime.TotalSeconds / progressBarApply.Value * 
-                                         ((double)progressBarApply.Maximum - progressBarApply.Value ));
+                                         (progressBarApply.Maximum - progressBarApply.Value ));
                 if (estimatedTime >= 60)
                     lblTime.Text = string.Format("{0} min", TimeSpan.FromSeconds (estimatedTime).Minutes);
                 else

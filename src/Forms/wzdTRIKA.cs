@@ -267,8 +267,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// <param name="e">Ereignisargumente</param>
         private void wizardPages1_Selected(object sender, TabControlEventArgs e)
         {
-            int i = e.TabPageIndex;
-            switch (i)
+            switch (e.TabPageIndex)
             {
                 case 0: //Quellenwahl
                     {
@@ -1211,7 +1210,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 }
                 if (node.Nodes.Count > 0)
                 {
-                    node = (BaseItem)node.Nodes[0];
+                    node = node.Nodes[0];
                 }
                 else
                 {
@@ -1230,8 +1229,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         private void nodeTextSummary_DrawText(object sender, Aga.Controls.Tree.NodeControls.DrawEventArgs e)
         {
-            // Any EditState other than the enum's zero value is drawn bold.
-            if ((e.Node.Tag as BaseItem).EditState != 0)
+            // Any EditState other than notSet is drawn bold.
+            if ((e.Node.Tag as BaseItem).EditState != BaseItem.ItemEditState.notSet)
             {
                 e.Font = new Font(e.Font, FontStyle.Bold);
             }
@@ -1397,7 +1396,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // Remaining time is elapsed seconds divided by items done, times items still to do.
             // For example, 20 s elapsed with Value 5 of Maximum 25 gives 20 / 5 * 20 = 80 s, which
             // is shown as "1 min" because the minutes part is used for anything from 60 s up.
-            int sec = (int)((ts.TotalSeconds / ((double)this.progressBarApply.Value)) * ((double)this.progressBarApply.Maximum - (double)this.progressBarApply.Value));
+            int sec = (int)((ts.TotalSeconds / this.progressBarApply.Value) * (this.progressBarApply.Maximum - this.progressBarApply.Value));
             if (sec >= 60)
             {
                 this.lblTime.Text = String.Format("{0} min", TimeSpan.FromSeconds(sec).Minutes);
