@@ -639,10 +639,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     o.Nbr = int.Parse(item.ObjectText);
                     ObjectItem obj = customer.GetOrAddChildItem(o) as ObjectItem;
                     obj.EditState = BaseItem.ItemEditState.notSet;
-                    InstallationItem i = new InstallationItem();
-                    i.Text = item.InstallationText;
-                    i.Nbr = int.Parse(item.InstallationText);
-                    InstallationItem inst = obj.GetOrAddChildItem(i) as InstallationItem;
+                    InstallationItem ins = new InstallationItem();
+                    ins.Text = item.InstallationText;
+                    ins.Nbr = int.Parse(item.InstallationText);
+                    InstallationItem inst = obj.GetOrAddChildItem(ins) as InstallationItem;
                     inst.EditState = BaseItem.ItemEditState.notSet;
                     StringItem s = new StringItem();
                     s.Text = item.StringText;
@@ -832,8 +832,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 ObjectItem o = new ObjectItem(item.ObjectText, true, customer);
                 ObjectItem obj = customer.GetOrAddChildItem(o) as ObjectItem;
                 obj.EditState = BaseItem.ItemEditState.notSet;
-                InstallationItem i1 = new InstallationItem(item.InstallationText, true, obj);
-                InstallationItem inst = obj.GetOrAddChildItem(i1) as InstallationItem;
+                InstallationItem ins = new InstallationItem(item.InstallationText, true, obj);
+                InstallationItem inst = obj.GetOrAddChildItem(ins) as InstallationItem;
                 inst.EditState = BaseItem.ItemEditState.notSet;
                 StringItem s = new StringItem(item.StringText, true, inst);
                 StringItem str = inst.GetOrAddChildItem(s) as StringItem;
