@@ -307,14 +307,14 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
         private void tvConfig_SelectionChanged(object sender, EventArgs e)
         {
-            Int32 l = tvConfig.FindNode(ConfigModel.GetPath(_item)).Level;
+            Int32 itemLevel = tvConfig.FindNode(ConfigModel.GetPath(_item)).Level;
 
             tbAddFileNode.Enabled = mnuAddFileNode.Enabled =
-                tvConfig.SelectedNode != null && (tvConfig.SelectedNode.Level >= l && tvConfig.SelectedNode.Level < 5);
+                tvConfig.SelectedNode != null && (tvConfig.SelectedNode.Level >= itemLevel && tvConfig.SelectedNode.Level < 5);
             tbDeleteFileNode.Enabled = mnuDeleteFileNode.Enabled =
-                tvConfig.SelectedNode != null && tvConfig.SelectedNode.Level > l;
+                tvConfig.SelectedNode != null && tvConfig.SelectedNode.Level > itemLevel;
             tbRenameFileNode.Enabled = mnuRenameFileNode.Enabled =
-                tvConfig.SelectedNode != null && tvConfig.SelectedNode.Level > l;
+                tvConfig.SelectedNode != null && tvConfig.SelectedNode.Level > itemLevel;
 
             if (tvConfig.SelectedNode != null)
             {
@@ -331,7 +331,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     ctrStringItem1.Item = selectedItem as StringItem;
                     ctrStringItem1.CountVisible = true;
                 }
-                else if (tvConfig.SelectedNode.Level > l)
+                else if (tvConfig.SelectedNode.Level > itemLevel)
                 {
                     this.tabDetail.SelectedTab = tabPageItem;
                     this.ctrItemWizard1.Item = selectedItem;
@@ -461,10 +461,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             String newText = "";
             Int32 count = 0;
 
-            foreach (var customer in configItem.Nodes)
+            foreach (var configChild in configItem.Nodes)
             {
-                newText = customer.Text;
-                count = (Int32)customer.NewItemCount;
+                newText = configChild.Text;
+                count = (Int32)configChild.NewItemCount;
 
                 for (Int32 i = 1; i <= count; i++)
                 {
@@ -481,19 +481,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
 
                     if (item is StringItem)
                     {
-                        (item as StringItem).ModuleCount = (customer as StringItem).ModuleCount;
-                        (item as StringItem).StringCount = (customer as StringItem).StringCount;
-                        (item as StringItem).Module = (customer as StringItem).Module;
+                        (item as StringItem).ModuleCount = (configChild as StringItem).ModuleCount;
+                        (item as StringItem).StringCount = (configChild as StringItem).StringCount;
+                        (item as StringItem).Module = (configChild as StringItem).Module;
 
-                        (item as StringItem).CableLossOn = (customer as StringItem).CableLossOn;
-                        (item as StringItem).CableLossLengthA = (customer as StringItem).CableLossLengthA;
-                        (item as StringItem).CableLossLengthB = (customer as StringItem).CableLossLengthB;
-                        (item as StringItem).CableLossResistivity = (customer as StringItem).CableLossResistivity;
-                        (item as StringItem).CableLossSize = (customer as StringItem).CableLossSize;
+                        (item as StringItem).CableLossOn = (configChild as StringItem).CableLossOn;
+                        (item as StringItem).CableLossLengthA = (configChild as StringItem).CableLossLengthA;
+                        (item as StringItem).CableLossLengthB = (configChild as StringItem).CableLossLengthB;
+                        (item as StringItem).CableLossResistivity = (configChild as StringItem).CableLossResistivity;
+                        (item as StringItem).CableLossSize = (configChild as StringItem).CableLossSize;
                     }
                     else
                     {
-                        AddChildren(customer, item);
+                        AddChildren(configChild, item);
                     }
                 }
             }
@@ -701,16 +701,16 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.lblApplyItem.Text = String.Format("{0}:\n{1}", Miritra.Zaltanex.TRI_KA_2.Resources.Strings.ActionProcessingData, e.UserState.ToString());
             this.progressBarApply.Value = e.ProgressPercentage;
 
-            Int32 professingTime = (Int32)(((DateTime.Now - this.applyStart).TotalSeconds / this.progressBarApply.Value) *
+            Int32 remainingTime = (Int32)(((DateTime.Now - this.applyStart).TotalSeconds / this.progressBarApply.Value) *
                                             (this.progressBarApply.Maximum - this.progressBarApply.Value));
 
-            if (professingTime >= 60)
+            if (remainingTime >= 60)
             {
-                this.lblTime.Text = String.Format("{0} min", (Int32)TimeSpan.FromSeconds(professingTime).TotalMinutes);
+                this.lblTime.Text = String.Format("{0} min", (Int32)TimeSpan.FromSeconds(remainingTime).TotalMinutes);
             }
             else
             {
-                this.lblTime.Text = String.Format("{0} s", professingTime);
+                this.lblTime.Text = String.Format("{0} s", remainingTime);
             }
         }
 
