@@ -881,11 +881,11 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // closed.
             if (tvFile.SelectedNode != null && tvFile.SelectedNode.Tag is MeasurementItem)
             {
-                dlgMeasurementItem itemDebug = new dlgMeasurementItem();
+                dlgMeasurementItem dlg = new dlgMeasurementItem();
 
-                itemDebug.Item = tvFile.SelectedNode.Tag as MeasurementItem;
-                itemDebug.ShowDialog();
-                itemDebug.Dispose();
+                dlg.Item = tvFile.SelectedNode.Tag as MeasurementItem;
+                dlg.ShowDialog();
+                dlg.Dispose();
             }
 
         }
