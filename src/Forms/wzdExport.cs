@@ -513,8 +513,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.Name = "wzdExport";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.wzdTRIKA_FormClosed);
-            this.Load += new System.EventHandler(this.wzdTRIKA_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.wzdExport_FormClosed);
+            this.Load += new System.EventHandler(this.wzdExport_Load);
             this.pnlButtons.ResumeLayout(false);
             this.pnlButtons.PerformLayout();
             this.pnlPicture.ResumeLayout(false);
@@ -564,7 +564,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// <summary>
         /// Wizzard.Laden der Wizzardpages und den FileModel laden.
         /// </summary>
-        private void wzdTRIKA_Load(object sender, EventArgs e)
+        private void wzdExport_Load(object sender, EventArgs e)
         {
             if (FileModel == null)
             {
@@ -607,7 +607,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// <summary>
         /// Wizzard.Beenden des Wizzards.
         /// </summary>
-        private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
+        private void wzdExport_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Deletes the temp folder on a worker thread, so closing does not wait for the
             // recursive delete. A worker of its own: Mono closes the form before btnCancel_Click

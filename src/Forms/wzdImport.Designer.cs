@@ -646,8 +646,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.Name = "wzdImport";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.wzdTRIKA_FormClosed);
-            this.Load += new System.EventHandler(this.wzdTRIKA_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.wzdImport_FormClosed);
+            this.Load += new System.EventHandler(this.wzdImport_Load);
             this.pnlButtons.ResumeLayout(false);
             this.pnlButtons.PerformLayout();
             this.pnlPicture.ResumeLayout(false);

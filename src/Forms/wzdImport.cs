@@ -40,7 +40,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             nodeTextBox1.LabelChanged += new EventHandler<LabelEventArgs>(nodeTextBox1_LabelChanged);
         }
 
-        private void wzdTRIKA_Load(object sender, EventArgs e)
+        private void wzdImport_Load(object sender, EventArgs e)
         {
             if (FileModel == null)
             {
@@ -60,7 +60,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             lblDataTitle.Text = WizardModel.Nodes[0].Text;
         }
 
-        private void wzdTRIKA_FormClosed(object sender, FormClosedEventArgs e)
+        private void wzdImport_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Temp folders are removed on a worker so closing the form does not wait for the disk.
             // A worker of its own: Mono closes the form before btnCancel_Click runs, which must
