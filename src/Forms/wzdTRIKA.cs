@@ -267,8 +267,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
         /// <param name="e">Ereignisargumente</param>
         private void wizardPages1_Selected(object sender, TabControlEventArgs e)
         {
-            int i = e.TabPageIndex;
-            switch (i)
+            switch (e.TabPageIndex)
             {
                 case 0: //Quellenwahl
                     {
@@ -640,10 +639,10 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                     o.Nbr = int.Parse(item.ObjectText);
                     ObjectItem obj = customer.GetOrAddChildItem(o) as ObjectItem;
                     obj.EditState = BaseItem.ItemEditState.notSet;
-                    InstallationItem i = new InstallationItem();
-                    i.Text = item.InstallationText;
-                    i.Nbr = int.Parse(item.InstallationText);
-                    InstallationItem inst = obj.GetOrAddChildItem(i) as InstallationItem;
+                    InstallationItem ins = new InstallationItem();
+                    ins.Text = item.InstallationText;
+                    ins.Nbr = int.Parse(item.InstallationText);
+                    InstallationItem inst = obj.GetOrAddChildItem(ins) as InstallationItem;
                     inst.EditState = BaseItem.ItemEditState.notSet;
                     StringItem s = new StringItem();
                     s.Text = item.StringText;
@@ -833,8 +832,8 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 ObjectItem o = new ObjectItem(item.ObjectText, true, customer);
                 ObjectItem obj = customer.GetOrAddChildItem(o) as ObjectItem;
                 obj.EditState = BaseItem.ItemEditState.notSet;
-                InstallationItem i1 = new InstallationItem(item.InstallationText, true, obj);
-                InstallationItem inst = obj.GetOrAddChildItem(i1) as InstallationItem;
+                InstallationItem ins = new InstallationItem(item.InstallationText, true, obj);
+                InstallationItem inst = obj.GetOrAddChildItem(ins) as InstallationItem;
                 inst.EditState = BaseItem.ItemEditState.notSet;
                 StringItem s = new StringItem(item.StringText, true, inst);
                 StringItem str = inst.GetOrAddChildItem(s) as StringItem;
@@ -1186,9 +1185,9 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // The summary works on a clone because it appends status suffixes to Text. The wizard
             // model that is applied later keeps its original names.
             TRIKAFileModel Summary = (TRIKAFileModel)this.WizardModel.Clone();
-            int i = 0;
-            int a = 0;
-            int r = 0;
+            int changed = 0;
+            int added = 0;
+            int removed = 0;
             // The walk descends into the first child when there is one and otherwise moves on to
             // node.NextNode. It ends when NextNode yields null.
             BaseItem node = Summary.Root.Nodes[0];
@@ -1198,20 +1197,20 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
                 {
                     case BaseItem.ItemEditState.Changed:
                         node.Text = node.Text + Strings.ToBeChanged;
-                        i++;
+                        changed++;
                         break;
                     case BaseItem.ItemEditState.Added:
                         node.Text = node.Text + Strings.ToBeAdded;
-                        a++;
+                        added++;
                         break;
                     case BaseItem.ItemEditState.Removed:
                         node.Text = node.Text + Strings.ToBeRemoved;
-                        r++;
+                        removed++;
                         break;
                 }
                 if (node.Nodes.Count > 0)
                 {
-                    node = (BaseItem)node.Nodes[0];
+                    node = node.Nodes[0];
                 }
                 else
                 {
@@ -1222,16 +1221,16 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             this.tvSummary.ExpandAll();
             this.nodeTextSummary.DrawText -= new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
             this.nodeTextSummary.DrawText += new EventHandler<Aga.Controls.Tree.NodeControls.DrawEventArgs>(nodeTextSummary_DrawText);
-            this.lblSumInfo.Text = String.Format(Strings.WzrdSummaryInfo, a, i, r);
+            this.lblSumInfo.Text = String.Format(Strings.WzrdSummaryInfo, added, changed, removed);
             // This total becomes the apply progress Maximum. Page 6 can only be reached from page
             // 5, which always runs this method first.
-            applyToChange = a + i + r;
+            applyToChange = added + changed + removed;
         }
 
         private void nodeTextSummary_DrawText(object sender, Aga.Controls.Tree.NodeControls.DrawEventArgs e)
         {
-            // Any EditState other than the enum's zero value is drawn bold.
-            if ((e.Node.Tag as BaseItem).EditState != 0)
+            // Any EditState other than notSet is drawn bold.
+            if ((e.Node.Tag as BaseItem).EditState != BaseItem.ItemEditState.notSet)
             {
                 e.Font = new Font(e.Font, FontStyle.Bold);
             }
@@ -1397,7 +1396,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Forms
             // Remaining time is elapsed seconds divided by items done, times items still to do.
             // For example, 20 s elapsed with Value 5 of Maximum 25 gives 20 / 5 * 20 = 80 s, which
             // is shown as "1 min" because the minutes part is used for anything from 60 s up.
-            int sec = (int)((ts.TotalSeconds / ((double)this.progressBarApply.Value)) * ((double)this.progressBarApply.Maximum - (double)this.progressBarApply.Value));
+            int sec = (int)((ts.TotalSeconds / this.progressBarApply.Value) * (this.progressBarApply.Maximum - this.progressBarApply.Value));
             if (sec >= 60)
             {
                 this.lblTime.Text = String.Format("{0} min", TimeSpan.FromSeconds(sec).Minutes);
