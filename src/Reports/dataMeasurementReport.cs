@@ -159,7 +159,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
 
                 
                 // determine record count
-                int num = Math.Max(Item.RawData.Count, stcCount);
+                int rowCount = Math.Max(Item.RawData.Count, stcCount);
 
                 double xVoltageRaw = 0;
                 double yCurrentRaw = 0;
@@ -178,7 +178,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
 
                 // Runs over the longer of the raw data and the 100 ideal points. Columns for a
                 // hidden series or missing data stay DBNull in that row.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
                     trow = datasetTables.Tables["tblCurves"].Rows.Add();
 
@@ -192,7 +192,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
                             // A point with Flag > 0 is not read. The previous point's value is
                             // repeated instead, so the curve holds flat, and a flagged first point
                             // shows 0. The same rule applies to every measured column below.
-                            if (Item.RawData[i].Flag <= 0) xVoltageRaw = (double)Item.VoltageRaw(i);
+                            if (Item.RawData[i].Flag <= 0) xVoltageRaw = Item.VoltageRaw(i);
                             trow["VoltageRaw"] = xVoltageRaw;
                             xMax = Math.Max(xMax, xVoltageRaw);
                         }
@@ -200,7 +200,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
                         //Current
                         if (RawSerie.Visible == true)
                         {
-                            if (Item.RawData[i].Flag <= 0) yCurrentRaw = (double)Item.CurrentRaw(i);
+                            if (Item.RawData[i].Flag <= 0) yCurrentRaw = Item.CurrentRaw(i);
                             trow["CurrentRaw"] = yCurrentRaw;
                             yMax = Math.Max(yMax, yCurrentRaw);
                         }
