@@ -87,7 +87,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
                 // is why stringItem is never dereferenced in the loop when it is null.
                 if (stringItem != null)
                 {
-                    stcCount = 100;
+                    stcCount = SolarModule.IdealCount;
                 }
 
                 datasetTables.Tables["tblFields"].Rows.Clear();

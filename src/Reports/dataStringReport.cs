@@ -178,7 +178,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports {
                 }       // i < p
                 // The ideal curve has exactly 100 points (indices 0 to 99) and is only filled for
                 // a valid module; it shares rows with the measured points at the same index.
-                if (i < 100 && Item.Module.ModuleValid) {
+                if (i < SolarModule.IdealCount && Item.Module.ModuleValid) {
                     if (IdealSTCSerie.Visible || IdealPUISTCSerie.Visible) {
                         rw["VoltageIdeal"] = Item.VoltageSTCIdeal(i);
                         maxVoltage = Math.Max(maxVoltage, Item.VoltageSTCIdeal(i));
