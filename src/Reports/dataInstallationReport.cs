@@ -30,7 +30,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
 						// The report is rebuilt only for a different, non-null item; setting null
 						// keeps the previous data on screen.
 						this.PrepareData();
-						((Report)_Report).Refresh();
+						_Report.Refresh();
 					}
 				}
 			}
