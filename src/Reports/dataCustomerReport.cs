@@ -58,8 +58,7 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
       RdlcHelper.ReportImageHelper.LoadImage(row, "LogoC", logo);
       row["CustomerData"] = string.Format(Strings.RepCustomerData, item.Text, item.Contact);
       
-      string logo1 = Settings.Default.SpecialistLogo;
-      row["LogoS"] = XMLHelpers.LoadImageBufFromSettings(logo1);
+      row["LogoS"] = XMLHelpers.LoadImageBufFromSettings(Settings.Default.SpecialistLogo);
 
       row["SpecialistData"] = string.Format(Strings.RepSpecialistData, Settings.Default.SpecialistCompany, Settings.Default.SpecialistContact);
 
