@@ -75,19 +75,19 @@ namespace Miritra.Zaltanex.TRI_KA_2.Reports
             rowFields["LogoS"] = XMLHelpers.LoadImageBufFromSettings(Settings.Default.SpecialistLogo);
             rowFields["SpecialistData"] = String.Format(Strings.RepSpecialistData, Settings.Default.SpecialistCompany, Settings.Default.SpecialistContact);
 
-            // Alle aktuell als druckfähig angelegten Messungen auflisten
-            foreach (InstallationItem mmt in Item.Nodes)
+            // Alle aktuell als druckfähig angelegten Messorte auflisten
+            foreach (InstallationItem installation in Item.Nodes)
             {
                 // Only fully checked installations are listed. Unchecked and indeterminate nodes
                 // are left out. The foreach cast throws if any child node is not an
                 // InstallationItem.
-                if (mmt.PrintCheckState == CheckState.Checked)
+                if (installation.PrintCheckState == CheckState.Checked)
                 {
                     // The header row was already added by Rows.Add(), so reusing the variable here
                     // does not lose it.
                     rowFields = ds.Tables["tblInstallations"].NewRow();
-                    rowFields["Name"] = mmt.Text;
-                    rowFields["PowerSTC"] = mmt.TotalPowerSTC;
+                    rowFields["Name"] = installation.Text;
+                    rowFields["PowerSTC"] = installation.TotalPowerSTC;
                     ds.Tables["tblInstallations"].Rows.Add(rowFields);
                 }
             }
