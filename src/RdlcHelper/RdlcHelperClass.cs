@@ -38,7 +38,7 @@ namespace RdlcHelper
 			var asm = Assembly.GetAssembly(typeof(Miritra.Zaltanex.TRI_KA_2.Resources.Strings));
 			translations = new SortedDictionary<string, SortedDictionary<string, PropertyInfo>>();
 			foreach (Type t in asm.GetTypes())
-				translations.Add(t.Name, new SortedDictionary<string, PropertyInfo>(t.GetProperties(BindingFlags.Public | BindingFlags.Static).ToDictionary(ø => ø.Name)));
+				translations.Add(t.Name, new SortedDictionary<string, PropertyInfo>(t.GetProperties(BindingFlags.Public | BindingFlags.Static).ToDictionary(property => property.Name)));
 		}
 		
 		public static TextReader Localize(Stream ReportDefinition)
